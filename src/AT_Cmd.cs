@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Threading;
-using UartControl;
+using static A600_4G_01_debugger.UartControl;
 
 namespace A600_4G_01_debugger
 {
@@ -76,6 +76,31 @@ namespace A600_4G_01_debugger
         public UartTxBytes txBytes;         //Cmd数据发送函数
         public UartTxString txString;       //Cmd数据发送函数
         public UartRxLine rxLine;           //Cmd数据接收函数
+        //本类指令数，及以 at_info 两位序号为键的本类指令
+        public int Count { get { return nuClassCmds; } }
+        public Dictionary<string, Parameter> Parameters = new Dictionary<string, Parameter>();
+        public class Parameter
+        {
+            private AT_Cmd owner;
+            private int index;
+            public Parameter(AT_Cmd _owner, int _index) { owner = _owner; index = _index; }
+            public bool Checked { get { return owner.cmdboxs[index].select.Checked; } }
+            //查询该指令并显示到参数框
+            public string Inq()
+            {
+                at_cmd_info cmd = owner.At_Cmds[index];
+                string[] rs = owner.para_Inq(cmd, "");
+                if (rs == null) return "Get timeout!";
+                for (int j = 0; j < rs.Length; j++)
+                {
+                    if (rs[j] == null) return "MSG unknow！";
+                    if (cmd.paratype[j] == "sel") owner.update.UpdateText(owner.cmdboxs[index].Cpara[j], rs[j]);
+                    else owner.update.UpdateText(owner.cmdboxs[index].Tpara[j], rs[j]);
+                }
+                if (cmd.inq_cb != null) cmd.inq_cb(rs);
+                return string.Join(",", rs);
+            }
+        }
 
         public AT_Cmd(at_cmd_info[] cmds, UartTxBytes tb_cb, UartTxString ts_cb, UartRxLine rl_cb, string _class_f)
         {
@@ -158,6 +183,7 @@ namespace A600_4G_01_debugger
                     continue;
                 }
                 nuClassCmds++;
+                Parameters.Add(i.ToString("00"), new Parameter(this, i));
                 next = i;
                 cmdboxs[i] = new cmdBox(At_Cmds[i].Introduction, At_Cmds[i].funs, At_Cmds[i].paraNames, At_Cmds[i].paratype, At_Cmds[i].para);
                 cmdboxs[i].Parent = this;
@@ -1025,7 +1051,7 @@ namespace A600_4G_01_debugger
                         {
                             for (int k = 0; k < At_Cmds[i].para[j].Length; k++)
                             {
-                                if (cmdstr.IndexOf(At_Cmds[i].para[j][k]) >= 0)
+                                if (s3.Substring(0, next) == At_Cmds[i].para[j][k])
                                 {
                                     rs[j] = At_Cmds[i].para[j][k];
                                     s3 = s1;

@@ -193,7 +193,7 @@ namespace A600_4G_01_debugger
                     if (res.IndexOf("+UART1FMTLORAEN:") >= 0)
                     {
                         fmla = res.Substring(res.IndexOf("+UART1FMTLORAEN:") + "+UART1FMTLORAEN:".Length);
-                        if (fmla.IndexOf("ENABLE") >= 0)
+                        if (fmla.StartsWith("ENABLE"))
                         {
                             SetCheckTrue(ckFmtOutLoraUart1);
                         }
@@ -219,7 +219,7 @@ namespace A600_4G_01_debugger
                     if (res.IndexOf("+UART1FMTNETEN:") >= 0)
                     {
                         fmla = res.Substring(res.IndexOf("+UART1FMTNETEN:") + "+UART1FMTNETEN:".Length);
-                        if (fmla.IndexOf("ENABLE") >= 0)
+                        if (fmla.StartsWith("ENABLE"))
                         {
                             SetCheckTrue(ckFmtOutNetUart1);
                         }
@@ -391,7 +391,7 @@ namespace A600_4G_01_debugger
                     if (res.IndexOf("+UART2FMTLORAEN:") >= 0)
                     {
                         fmla = res.Substring(res.IndexOf("+UART2FMTLORAEN:") + "+UART2FMTLORAEN:".Length);
-                        if (fmla.IndexOf("ENABLE") >= 0)
+                        if (fmla.StartsWith("ENABLE"))
                         {
                             SetCheckTrue(ckFmtOutLoraUart2);
                         }
@@ -417,7 +417,7 @@ namespace A600_4G_01_debugger
                     if (res.IndexOf("+UART2FMTNETEN:") >= 0)
                     {
                         fmla = res.Substring(res.IndexOf("+UART2FMTNETEN:") + "+UART2FMTNETEN:".Length);
-                        if (fmla.IndexOf("ENABLE") >= 0)
+                        if (fmla.StartsWith("ENABLE"))
                         {
                             SetCheckTrue(ckFmtOutNetUart2);
                         }
@@ -589,7 +589,7 @@ namespace A600_4G_01_debugger
                     if (res.IndexOf("+LORAFMTUART1EN:") >= 0)
                     {
                         fmla = res.Substring(res.IndexOf("+LORAFMTUART1EN:") + "+LORAFMTUART1EN:".Length);
-                        if (fmla.IndexOf("ENABLE") >= 0)
+                        if (fmla.StartsWith("ENABLE"))
                         {
                             SetCheckTrue(ckFmtOutUart1Lora);
                         }
@@ -615,7 +615,7 @@ namespace A600_4G_01_debugger
                     if (res.IndexOf("+LORAFMTUART2EN:") >= 0)
                     {
                         fmla = res.Substring(res.IndexOf("+LORAFMTUART2EN:") + "+LORAFMTUART2EN:".Length);
-                        if (fmla.IndexOf("ENABLE") >= 0)
+                        if (fmla.StartsWith("ENABLE"))
                         {
                             SetCheckTrue(ckFmtOutUart2Lora);
                         }
@@ -641,7 +641,7 @@ namespace A600_4G_01_debugger
                     if (res.IndexOf("+LORAFMTNETEN:") >= 0)
                     {
                         fmla = res.Substring(res.IndexOf("+LORAFMTNETEN:") + "+LORAFMTNETEN:".Length);
-                        if (fmla.IndexOf("ENABLE") >= 0)
+                        if (fmla.StartsWith("ENABLE"))
                         {
                             SetCheckTrue(ckFmtOutNetLora);
                         }
@@ -846,19 +846,6 @@ namespace A600_4G_01_debugger
                         }
                     }
                 }
-                else
-                {
-
-                    string tmpd = $"txtUart1Formula{i + 1}";
-                    foreach (Control ctl in groupBox6.Controls)
-                    {
-                        if (ctl.Name == tmpd)
-                        {
-                            ctl.Text = "";
-                            break;
-                        }
-                    }
-                }
             }
 
             if (atcmd.IndexOf("AT+UART1DTJSONOPT=") >= 0)
@@ -882,7 +869,7 @@ namespace A600_4G_01_debugger
             {
                 string tmpa = atcmd.Substring(atcmd.IndexOf("AT+UART1FMTLORAEN=") + "AT+UART1FMTLORAEN=".Length);
 
-                if (tmpa.IndexOf("ENABLE") >= 0)
+                if (tmpa.StartsWith("ENABLE"))
                 {
                     ckFmtOutLoraUart1.Checked = true;
                 }
@@ -894,7 +881,7 @@ namespace A600_4G_01_debugger
             if (atcmd.IndexOf("AT+UART1FMTNETEN=") >= 0)
             {
                 string tmpa = atcmd.Substring(atcmd.IndexOf("AT+UART1FMTNETEN=") + "AT+UART1FMTNETEN=".Length);
-                if (tmpa.IndexOf("ENABLE") >= 0)
+                if (tmpa.StartsWith("ENABLE"))
                 {
                     ckFmtOutNetUart1.Checked = true;
                 }
@@ -929,19 +916,6 @@ namespace A600_4G_01_debugger
                         }
                     }
                 }
-                else
-                {
-
-                    string tmpd = $"txtUart2Formula{i + 1}";
-                    foreach (Control ctl in groupBox5.Controls)
-                    {
-                        if (ctl.Name == tmpd)
-                        {
-                            ctl.Text = "";
-                            break;
-                        }
-                    }
-                }
             }
 
             if (atcmd.IndexOf("AT+UART2DTJSONOPT=") >= 0)
@@ -965,7 +939,7 @@ namespace A600_4G_01_debugger
             {
                 string tmpa = atcmd.Substring(atcmd.IndexOf("AT+UART2FMTLORAEN=") + "AT+UART2FMTLORAEN=".Length);
 
-                if (tmpa.IndexOf("ENABLE") >= 0)
+                if (tmpa.StartsWith("ENABLE"))
                 {
                     ckFmtOutLoraUart2.Checked = true;
                 }
@@ -977,7 +951,7 @@ namespace A600_4G_01_debugger
             if (atcmd.IndexOf("AT+UART2FMTNETEN=") >= 0)
             {
                 string tmpa = atcmd.Substring(atcmd.IndexOf("AT+UART2FMTNETEN=") + "AT+UART2FMTNETEN=".Length);
-                if (tmpa.IndexOf("ENABLE") >= 0)
+                if (tmpa.StartsWith("ENABLE"))
                 {
                     ckFmtOutNetUart2.Checked = true;
                 }
@@ -1011,19 +985,6 @@ namespace A600_4G_01_debugger
                         }
                     }
                 }
-                else
-                {
-
-                    string tmpd = $"txtLoraFormula{i + 1}";
-                    foreach (Control ctl in groupBox4.Controls)
-                    {
-                        if (ctl.Name == tmpd)
-                        {
-                            ctl.Text = "";
-                            break;
-                        }
-                    }
-                }
             }
 
             if (atcmd.IndexOf("AT+LORADTJSONOPT=") >= 0)
@@ -1047,7 +1008,7 @@ namespace A600_4G_01_debugger
             {
                 string tmpa = atcmd.Substring(atcmd.IndexOf("AT+LORAFMTUART1EN=") + "AT+LORAFMTUART1EN=".Length);
 
-                if (tmpa.IndexOf("ENABLE") >= 0)
+                if (tmpa.StartsWith("ENABLE"))
                 {
                     ckFmtOutUart1Lora.Checked = true;
                 }
@@ -1061,7 +1022,7 @@ namespace A600_4G_01_debugger
             {
                 string tmpa = atcmd.Substring(atcmd.IndexOf("AT+LORAFMTUART2EN=") + "AT+LORAFMTUART2EN=".Length);
 
-                if (tmpa.IndexOf("ENABLE") >= 0)
+                if (tmpa.StartsWith("ENABLE"))
                 {
                     ckFmtOutUart2Lora.Checked = true;
                 }
@@ -1074,7 +1035,7 @@ namespace A600_4G_01_debugger
             if (atcmd.IndexOf("AT+LORAFMTNETEN=") >= 0)
             {
                 string tmpa = atcmd.Substring(atcmd.IndexOf("AT+LORAFMTNETEN=") + "AT+LORAFMTNETEN=".Length);
-                if (tmpa.IndexOf("ENABLE") >= 0)
+                if (tmpa.StartsWith("ENABLE"))
                 {
                     ckFmtOutNetLora.Checked = true;
                 }
@@ -1151,13 +1112,10 @@ namespace A600_4G_01_debugger
                     stateform.bfclose = true;
                 }
             }));
-            stateform.bfclose_cb = () =>
-            {
-
-                return (finish_f, $"{(finish_f == 0 ? "已成功进入配置模式" : "尝试进入配置模式失败")}");
-            };
+            stateform.bfclose_cb = () => App.AppThreadKill(ref th);
             th.Start();
             stateform.ShowDialog();
+            messagebox_show($"{(finish_f == 0 ? "已成功进入配置模式" : "尝试进入配置模式失败")}");
             return finish_f;
         }
         private void btzyguidetcp_Click(object sender, EventArgs e)

@@ -176,7 +176,7 @@ namespace A600_4G_01_debugger
         }
         private void btzyguidemqtt_Click(object sender, EventArgs e)
         {
-            if (intoCmdModeCheck() <= 0) return;
+            if (intoCmdModeCheck() != 0) return;
             string port = "";
             int nacitonflag = 0;
             string[] str;

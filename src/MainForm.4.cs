@@ -14,7 +14,7 @@ namespace A600_4G_01_debugger
         {
             int intoc = intoCmdModeCheck();
 
-            if (intoc <= 0)
+            if (intoc != 0)
             {
                 return;
             }
@@ -296,7 +296,7 @@ namespace A600_4G_01_debugger
         {
           
             uartTxString(string.Format("AT+UTWKMODE=MQALI\r\n"));
-            string tmp_str = uartRxLine(new string[2] { "OK", "ERROR" });
+            string tmp_str = uartRxLine(new string[2] { "OK", "ERROR" }, 2000);
 
             //判断指令返回参数
             if (tmp_str == null) return -1;
@@ -323,7 +323,7 @@ namespace A600_4G_01_debugger
                 uartTxString(string.Format("AT+UART" + (args.cfg_ch + 1).ToString() + "={0},{1},{2},{3},{4},{5}\r\n",
                 args.baud,args.databits,args.stopbits,parity_str,args.paklen,args.paktim));
 
-                tmp_str = uartRxLine(new string[2] { "OK", "ERROR" });
+                tmp_str = uartRxLine(new string[2] { "OK", "ERROR" }, 2000);
 
                 //判断指令返回参数
                 if (tmp_str == null) return -2;
@@ -334,7 +334,7 @@ namespace A600_4G_01_debugger
             }
 
             uartTxString("AT+MQTTUSER=\"" + args.user_name + "\"\r\n");
-            tmp_str = uartRxLine(new string[2] { "OK", "ERROR" });
+            tmp_str = uartRxLine(new string[2] { "OK", "ERROR" }, 2000);
 
             //判断指令返回参数
             if (tmp_str == null) return -4;
@@ -345,7 +345,7 @@ namespace A600_4G_01_debugger
 
 
             uartTxString("AT+MQTTCLIENTID=\"" + args.dev_num + "\"\r\n");
-            tmp_str = uartRxLine(new string[2] { "OK", "ERROR" });
+            tmp_str = uartRxLine(new string[2] { "OK", "ERROR" }, 2000);
 
             //判断指令返回参数
             if (tmp_str == null) return -5;
@@ -355,7 +355,7 @@ namespace A600_4G_01_debugger
             }
 
             uartTxString("AT+MQTTPWD=\"" + args.dev_key + "\"\r\n");
-            tmp_str = uartRxLine(new string[2] { "OK", "ERROR" });
+            tmp_str = uartRxLine(new string[2] { "OK", "ERROR" }, 2000);
 
             //判断指令返回参数
             if (tmp_str == null) return -6;
@@ -365,7 +365,7 @@ namespace A600_4G_01_debugger
             }
 
             uartTxString(string.Format("AT+MQTTOPT=60,FALSE\r\n"));
-            tmp_str = uartRxLine(new string[2] { "OK", "ERROR" });
+            tmp_str = uartRxLine(new string[2] { "OK", "ERROR" }, 2000);
 
             //判断指令返回参数
             if (tmp_str == null) return -7;
@@ -376,7 +376,7 @@ namespace A600_4G_01_debugger
 
 
             uartTxString("AT+MQTTSUB1=\"" + args.sub + "\",0\r\n");
-            tmp_str = uartRxLine(new string[2] { "OK", "ERROR" });
+            tmp_str = uartRxLine(new string[2] { "OK", "ERROR" }, 2000);
 
             //判断指令返回参数
             if (tmp_str == null) return -8;
@@ -386,7 +386,7 @@ namespace A600_4G_01_debugger
             }
 
             uartTxString("AT+MQTTPUB1=\"" + args.pub + "\",0,FALSE\r\n");
-            tmp_str = uartRxLine(new string[2] { "OK", "ERROR" });
+            tmp_str = uartRxLine(new string[2] { "OK", "ERROR" }, 2000);
 
             //判断指令返回参数
             if (tmp_str == null) return -9;
@@ -400,7 +400,7 @@ namespace A600_4G_01_debugger
             if (args.dhcp == "DISABLE")
             {
                 uartTxString(string.Format("AT+NETSTATICIP=" + args.staticip.Replace(".", ",") + "\r\n"));
-                tmp_str = uartRxLine(new string[2] { "OK", "ERROR" });
+                tmp_str = uartRxLine(new string[2] { "OK", "ERROR" }, 2000);
                 //判断指令返回参数
                 if (tmp_str == null) return -1;
                 if (tmp_str.IndexOf("OK") < 0)
@@ -409,7 +409,7 @@ namespace A600_4G_01_debugger
                 }
 
                 uartTxString(string.Format("AT+NETSTATICGW=" + args.staticgw.Replace(".", ",") + "\r\n"));
-                tmp_str = uartRxLine(new string[2] { "OK", "ERROR" });
+                tmp_str = uartRxLine(new string[2] { "OK", "ERROR" }, 2000);
                 //判断指令返回参数
                 if (tmp_str == null) return -1;
                 if (tmp_str.IndexOf("OK") < 0)
@@ -418,7 +418,7 @@ namespace A600_4G_01_debugger
                 }
 
                 uartTxString(string.Format("AT+NETSTATICMSK=" + args.staticmsk.Replace(".", ",") + "\r\n"));
-                tmp_str = uartRxLine(new string[2] { "OK", "ERROR" });
+                tmp_str = uartRxLine(new string[2] { "OK", "ERROR" }, 2000);
                 //判断指令返回参数
                 if (tmp_str == null) return -1;
                 if (tmp_str.IndexOf("OK") < 0)
@@ -427,7 +427,7 @@ namespace A600_4G_01_debugger
                 }
 
                 uartTxString(string.Format("AT+NETSTATICDNS=" + args.staticdns.Replace(".", ",") + "\r\n"));
-                tmp_str = uartRxLine(new string[2] { "OK", "ERROR" });
+                tmp_str = uartRxLine(new string[2] { "OK", "ERROR" }, 2000);
                 //判断指令返回参数
                 if (tmp_str == null) return -1;
                 if (tmp_str.IndexOf("OK") < 0)
@@ -443,7 +443,7 @@ namespace A600_4G_01_debugger
                 
 			        uartTxString("AT+UTFLOWSW="+args.uart1_lora+","+args.uart2_lora+","+args.uart1_net+
                         "," + args.uart2_net+","+args.net_lora+"\r\n");
-			        tmp_str=uartRxLine(new string[2]{"OK","ERROR"});
+			        tmp_str=uartRxLine(new string[2]{"OK","ERROR"}, 2000);
 
 			        //判断指令返回参数
 			        if(tmp_str==null) return -1;

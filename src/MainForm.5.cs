@@ -11,8 +11,7 @@ using System.Net.Sockets;
 using System.Diagnostics;
 using System.Linq;
 using A700_SSL_01_debugger;
-using A700_SSL_01_debugger.formulaA01E;
-using A700_SSL_01_debugger.loraA39C_T400A30S1a;
+using static A700_SSL_01_debugger.loraA39C_T400A30S1a;
 
 namespace A600_4G_01_debugger
 {
@@ -469,7 +468,7 @@ namespace A600_4G_01_debugger
                     }
                     if (i < 10) addstr = "0" + (i).ToString();
                     else addstr = (i).ToString();
-                    stateform.UpdateProgress((float)i / total_cnt * 100.0f, "正在导入" + at_info[i].paraList.Text + "参数");
+                    stateform.UpdateProgress((float)i / total_cnt * 100.0f, "正在导入" + at_info[i].Introduction + "参数");
                     if (i < g_cmdBoxUT.Count)
                     {
                         if (g_cmdBoxUT.Parameters[addstr.ToString()].Checked)
@@ -477,7 +476,7 @@ namespace A600_4G_01_debugger
                             string rsp = g_cmdBoxUT.Parameters[addstr].Inq();
                             if ((rsp == "Get timeout!") || (rsp == "MSG unknow！"))
                             {
-                                err += "get " + at_info[i].atCmd + " failed!\r\n";
+                                err += "get " + at_info[i].Name + " failed!\r\n";
                             }
                         }
                     }
@@ -488,7 +487,7 @@ namespace A600_4G_01_debugger
                             string rsp = g_cmdBoxUART.Parameters[addstr].Inq();
                             if ((rsp == "Get timeout!") || (rsp == "MSG unknow！"))
                             {
-                                err += "get " + at_info[i].atCmd + " failed!\r\n";
+                                err += "get " + at_info[i].Name + " failed!\r\n";
                             }
                         }
                     }
@@ -499,7 +498,7 @@ namespace A600_4G_01_debugger
                             string rsp = g_cmdBoxETH.Parameters[addstr].Inq();
                             if ((rsp == "Get timeout!") || (rsp == "MSG unknow！"))
                             {
-                                err += "get " + at_info[i].atCmd + " failed!\r\n";
+                                err += "get " + at_info[i].Name + " failed!\r\n";
                             }
                         }
                     }
@@ -510,7 +509,7 @@ namespace A600_4G_01_debugger
                             string rsp = g_cmdBoxMQTT.Parameters[addstr].Inq();
                             if ((rsp == "Get timeout!") || (rsp == "MSG unknow！"))
                             {
-                                err += "get " + at_info[i].atCmd + " failed!\r\n";
+                                err += "get " + at_info[i].Name + " failed!\r\n";
                             }
                         }
                     }
@@ -530,13 +529,12 @@ namespace A600_4G_01_debugger
                 }
             }));
             stateform.bfclose_cb = new DialogForm.bfclose_cb_t(
-            (object s) =>
+            () =>
             {
                 if (th != null)
                 {
                     App.AppThreadKill(ref th);
                 }
-                return null;
             });
             th.Start();
              

@@ -24,6 +24,8 @@ namespace A600_4G_01_debugger
       uart.g_rcv_cb = new UartControl.dataRcvBytes_cb_t(uart_rcv_cb);
       uart.txBox = txtTxLog;
       uart.rcvBox = txtRxLog;
+      A600_CAT1_04_debugger.priberex_jkzx_123_cat1.commUart = uart;
+      A600_CAT1_04_debugger.priberex_jkzx_123_cat1.mainWin = this;
 
       g_cmdBoxUT = new AT_Cmd(at_info, new AT_Cmd.UartTxBytes(uartTxBytes), new AT_Cmd.UartTxString(uartTxString), new AT_Cmd.UartRxLine(uartRxLine), "通用参数");
       g_cmdBoxUT.Parent = panelUT;
@@ -510,24 +512,24 @@ namespace A600_4G_01_debugger
 
     private void UART1DtJsonFmtInq()
     {
-      TextBox[] fml = { txtUart1DtJsonFmt1, txtUart1DtJsonFmt2, txtUart1DtJsonFmt3, txtUart1DtJsonFmt4, txtUart1DtJsonFmt5, txtUart1DtJsonFmt6,
-                  txtUart1DtJsonFmt7, txtUart1DtJsonFmt8, txtUart1DtJsonFmt9, txtUart1DtJsonFmt10 };
+      TextBox[] fml = { txtUart1Formula1, txtUart1Formula2, txtUart1Formula3, txtUart1Formula4, txtUart1Formula5, txtUart1Formula6,
+                  txtUart1Formula7, txtUart1Formula8, txtUart1Formula9, txtUart1Formula10 };
       DtJsonFmtInq("UART1", txtUart1DtJsonFmt, fml, cbtrigger1, new TextBox[] { txtLen1Uart1, txtLen2Uart1 });
 
       string rsp;
 
       uartTxString("AT+UART1FMTLORAEN=?\r\n");
       rsp = uartRxLine(new string[] { "OK" }, 1000);
-      ckFmtOutLoraUart1.Invoke((Action)(() => ckFmtOutLoraUart1.Checked = (rsp.IndexOf("ENABLE") < 0) ? false : true));
+      ckFmtOutLoraUart1.Invoke((Action)(() => ckFmtOutLoraUart1.Checked = (rsp.IndexOf(":ENABLE") < 0) ? false : true));
 
       uartTxString("AT+UART1FMTNETEN=?\r\n");
       rsp = uartRxLine(new string[] { "OK" }, 1000);
-      ckFmtOutNetUart1.Invoke((Action)(() => ckFmtOutNetUart1.Checked = (rsp.IndexOf("ENABLE") < 0) ? false : true));
+      ckFmtOutNetUart1.Invoke((Action)(() => ckFmtOutNetUart1.Checked = (rsp.IndexOf(":ENABLE") < 0) ? false : true));
     }
     private void UART1DtJsonFmtSet()
     {
-      TextBox[] fml = { txtUart1DtJsonFmt1, txtUart1DtJsonFmt2, txtUart1DtJsonFmt3, txtUart1DtJsonFmt4, txtUart1DtJsonFmt5, txtUart1DtJsonFmt6,
-                  txtUart1DtJsonFmt7, txtUart1DtJsonFmt8, txtUart1DtJsonFmt9, txtUart1DtJsonFmt10 };
+      TextBox[] fml = { txtUart1Formula1, txtUart1Formula2, txtUart1Formula3, txtUart1Formula4, txtUart1Formula5, txtUart1Formula6,
+                  txtUart1Formula7, txtUart1Formula8, txtUart1Formula9, txtUart1Formula10 };
       string rsp;
       string outEn = "";
       errfmt = "";
@@ -559,24 +561,24 @@ namespace A600_4G_01_debugger
 
     private void UART2DtJsonFmtInq()
     {
-      TextBox[] fml = { txtUart2DtJsonFmt1, txtUart2DtJsonFmt2, txtUart2DtJsonFmt3, txtUart2DtJsonFmt4, txtUart2DtJsonFmt5, txtUart2DtJsonFmt6,
-                  txtUart2DtJsonFmt7, txtUart2DtJsonFmt8, txtUart2DtJsonFmt9, txtUart2DtJsonFmt10 };
+      TextBox[] fml = { txtUart2Formula1, txtUart2Formula2, txtUart2Formula3, txtUart2Formula4, txtUart2Formula5, txtUart2Formula6,
+                  txtUart2Formula7, txtUart2Formula8, txtUart2Formula9, txtUart2Formula10 };
       DtJsonFmtInq("UART2", txtUart2DtJsonFmt, fml, cbtrigger2, new TextBox[] { txtLen1Uart2, txtLen2Uart2 });
 
       string rsp;
 
       uartTxString("AT+UART2FMTLORAEN=?\r\n");
       rsp = uartRxLine(new string[] { "OK" }, 1000);
-      ckFmtOutLoraUart2.Invoke((Action)(() => ckFmtOutLoraUart2.Checked = (rsp.IndexOf("ENABLE") < 0) ? false : true));
+      ckFmtOutLoraUart2.Invoke((Action)(() => ckFmtOutLoraUart2.Checked = (rsp.IndexOf(":ENABLE") < 0) ? false : true));
 
       uartTxString("AT+UART2FMTNETEN=?\r\n");
       rsp = uartRxLine(new string[] { "OK" }, 1000);
-      ckFmtOutNetUart2.Invoke((Action)(() => ckFmtOutNetUart2.Checked = (rsp.IndexOf("ENABLE") < 0) ? false : true));
+      ckFmtOutNetUart2.Invoke((Action)(() => ckFmtOutNetUart2.Checked = (rsp.IndexOf(":ENABLE") < 0) ? false : true));
     }
     private void UART2DtJsonFmtSet()
     {
-      TextBox[] fml = { txtUart2DtJsonFmt1, txtUart2DtJsonFmt2, txtUart2DtJsonFmt3, txtUart2DtJsonFmt4, txtUart2DtJsonFmt5, txtUart2DtJsonFmt6,
-                  txtUart2DtJsonFmt7, txtUart2DtJsonFmt8, txtUart2DtJsonFmt9, txtUart2DtJsonFmt10 };
+      TextBox[] fml = { txtUart2Formula1, txtUart2Formula2, txtUart2Formula3, txtUart2Formula4, txtUart2Formula5, txtUart2Formula6,
+                  txtUart2Formula7, txtUart2Formula8, txtUart2Formula9, txtUart2Formula10 };
       string rsp;
       string outEn = "";
       DtJsonFmtSet("UART2", txtUart2DtJsonFmt, fml, cbtrigger2, new TextBox[] { txtLen1Uart2, txtLen2Uart2 });
@@ -601,21 +603,21 @@ namespace A600_4G_01_debugger
 
     private void LORADtJsonFmtInq()
     {
-      TextBox[] fml = { txtLoraDtJsonFmt1, txtLoraDtJsonFmt2, txtLoraDtJsonFmt3, txtLoraDtJsonFmt4, txtLoraDtJsonFmt5, txtLoraDtJsonFmt6,
-                  txtLoraDtJsonFmt7, txtLoraDtJsonFmt8, txtLoraDtJsonFmt9, txtLoraDtJsonFmt10 };
+      TextBox[] fml = { txtLoraFormula1, txtLoraFormula2, txtLoraFormula3, txtLoraFormula4, txtLoraFormula5, txtLoraFormula6,
+                  txtLoraFormula7, txtLoraFormula8, txtLoraFormula9, txtLoraFormula10 };
       DtJsonFmtInq("LORA", txtLoraDtJsonFmt, fml, cbtriggerlora, new TextBox[] { txtLen1Lora, txtLen2Lora });
       string rsp;
       uartTxString("AT+LORAFMTUART1EN=?\r\n");
       rsp = uartRxLine(new string[] { "OK" }, 1000);
-      ckFmtOutUart1Lora.Invoke((Action)(() => ckFmtOutUart1Lora.Checked = (rsp.IndexOf("ENABLE") < 0) ? false : true));
+      ckFmtOutUart1Lora.Invoke((Action)(() => ckFmtOutUart1Lora.Checked = (rsp.IndexOf(":ENABLE") < 0) ? false : true));
 
       uartTxString("AT+LORAFMTUART2EN=?\r\n");
       rsp = uartRxLine(new string[] { "OK" }, 1000);
-      ckFmtOutUart2Lora.Invoke((Action)(() => ckFmtOutUart2Lora.Checked = (rsp.IndexOf("ENABLE") < 0) ? false : true));
+      ckFmtOutUart2Lora.Invoke((Action)(() => ckFmtOutUart2Lora.Checked = (rsp.IndexOf(":ENABLE") < 0) ? false : true));
 
       uartTxString("AT+LORAFMTNETEN=?\r\n");
       rsp = uartRxLine(new string[] { "OK" }, 1000);
-      ckFmtOutNetLora.Invoke((Action)(() => ckFmtOutNetLora.Checked = (rsp.IndexOf("ENABLE") < 0) ? false : true));
+      ckFmtOutNetLora.Invoke((Action)(() => ckFmtOutNetLora.Checked = (rsp.IndexOf(":ENABLE") < 0) ? false : true));
     }
   }
 }

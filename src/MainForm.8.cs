@@ -29,7 +29,6 @@ namespace A600_4G_01_debugger
         private zyguidetcp_cfg_paras zyguidetcp_paras;
         private zyguidemqtt_cfg_paras zyguidemqtt_paras;
         private Aliyunguidemqtt_cfg_paras btAliyunguide_paras;
-        private OneNetguidemqtt_cfg_paras btOneNetguide_paras;
         private bool freshOver;
         private byte[] lorawkMode;
         private bool into_lora_Cmd;

@@ -18,6 +18,25 @@ namespace A600_4G_01_debugger
 {
 	public partial class MainForm : Form
 	{
+        public MainForm()
+        {
+            InitializeComponent();
+            at_info = at_info_init();
+            strHandle = new App_string();
+            update = new UartControl.ControlUpdate();
+            lora = new A700_SSL_01_debugger.loraA39C_T400A30S1a();
+            lorawkMode = new byte[] { 1, 2, 3, 4 };
+            zyguidetcp_paras = new zyguidetcp_cfg_paras();
+            zyguidemqtt_paras = new zyguidemqtt_cfg_paras();
+            btAliyunguide_paras = new Aliyunguidemqtt_cfg_paras();
+            picform = new Form();
+            mainSendTimer = new System.Timers.Timer();
+            mainSendTimer.Elapsed += mainSendTimer_cb;
+            lastSeletedParamsfile = System.IO.Path.Combine(Application.StartupPath, "lastparas.at");
+            Device_type = "A700-SSL(02)";
+            discovery_port = 48899;
+            defaultInit();
+        }
         /// <summary>
         /// Runs the wizard pages in this order: addressing, data-flow switches, port choice, serial
         /// parameters, device credentials, topics. Port choice and serial parameters are skipped
@@ -27,9 +46,9 @@ namespace A600_4G_01_debugger
         /// </summary>
         private void btOneNetguide_Click(object sender, EventArgs e)
         {
-            // A count of zero or less ends the wizard before any page is shown.
+            // Any result other than 0 (config mode entered) ends the wizard before any page is shown.
             int into_cmd_cnt = intoCmdModeCheck();
-            if (into_cmd_cnt <= 0) return;
+            if (into_cmd_cnt != 0) return;
 
             string portstr = "";
             string[] retstr;
@@ -339,43 +358,9 @@ namespace A600_4G_01_debugger
 
         
         /// <summary>
-        /// Holds the wizard answers between runs of the wizard. Because the type is a struct,
-        /// passing it to OneNetguid_SetMqttParas copies the values at that moment.
+        /// Holds the wizard answers between runs of the wizard.
         /// </summary>
         private OneNetguidemqtt_cfg_paras btOneNetguide_paras = new OneNetguidemqtt_cfg_paras();
-        /// <summary>
-        /// All switch and serial values are kept as the exact texts shown in the dialogs, such as
-        /// ENABLE or DISABLE, or a parity label. The command builder relies on those exact texts.
-        /// </summary>
-        private struct OneNetguidemqtt_cfg_paras
-        {
-            /// <summary>
-            /// 0 is RS232 and UART1, 1 is RS485 and UART2, 2 means no serial port is set. The
-            /// default 0 applies until the wizard sets it.
-            /// </summary>
-            public int cfg_ch;
-            public string dev_num;
-            public string dev_key;
-            public string user_name;
-            public string sub;
-            public string pub;
-            public string dhcp;//自动获取IP
-            public string staticip;//静态IP地址
-            public string staticgw;//静态网关地址
-            public string staticmsk;//静态子网掩码
-            public string staticdns;//静态DNS地址
-            public string uart1_lora;//串口1-外部LORA
-            public string uart2_lora;//串口2-外部LORA
-            public string uart1_net;//串口1-平台
-            public string uart2_net;//串口2-平台
-            public string net_lora;//平台-外部LORA
-            public string paklen;//串口包长
-            public string paktim;//串口包时
-            public string baud;//波特率
-            public string databits;//数据位
-            public string stopbits;//停止位
-            public string paritybits;//校验位
-        }
         /// <summary>
         /// 设置OneNet快速入门配置
         /// </summary>
@@ -589,7 +574,51 @@ namespace A600_4G_01_debugger
         }
         private void paraCtrlRefresh()
         {
-           
+            // ishex 勾选时显示十六进制，否则十进制
+            Func<CheckBox, int, string> fmt = (ck, v) => ck.Checked ? strHandle.decStringToHexString(v.ToString()) : v.ToString();
+
+            txtAes.Text = strHandle.BytesToHexString(plora.aes, plora.aes.Length, false);
+            // airOpt 大端 16 位：bits 0-2 空速，3-4 功率，5-13 信道
+            ushort intV = (ushort)((plora.airOpt[0] << 8) | plora.airOpt[1]);
+            cbairspeed.SelectedIndex = intV & 0x07;
+            cbsendpower.SelectedIndex = (intV >> 3) & 0x03;
+            txtchannel.Text = fmt(ishexchannel, (intV >> 5) & 0x1ff);
+
+            int idx = Array.IndexOf(lorawkMode, plora.wkMode[1]);
+            if (idx >= 0) cblorawkmode.SelectedIndex = idx;
+
+            txtlocgroup.Text = fmt(ishexlocgroup, plora.locGroup);
+            txtlocaddr.Text = fmt(ishexlocaddr, plora.locAddr);
+            txtlorapacklen.Text = fmt(ishexlorapacklen, plora.paklen);
+            txtpakTim.Text = fmt(ishexpakTim, (plora.paktim[0] << 8) | plora.paktim[1]);
+            txtsleeptim.Text = fmt(ishexsleeptim, plora.lowpowerstage);
+            txtdstgroup.Text = fmt(ishexdstgroup, plora.dstGroup);
+            txtdstAddr.Text = fmt(ishexdstAddr, plora.dstAddr);
+            txtnextGroup.Text = fmt(ishexnextGroup, plora.rBGroup);
+            txtnextAddr.Text = fmt(ishexnextAddr, plora.rBAddr);
+            txtlaskGroup.Text = fmt(ishexlaskGroup, plora.rAGroup);
+            txtlastAddr.Text = fmt(ishexlastAddr, plora.rAAddr);
+
+            // host_slave bit 0：0 主机，1 从机
+            rbhshst.Checked = (plora.host_slave & 0x01) == 0;
+            rbhsslave.Checked = !rbhshst.Checked;
+
+            ckoutaddrs.Checked = (plora.wkOpt[1] & 0x01) != 0;
+            ckoutspilit.Checked = (plora.wkOpt[1] & 0x02) != 0;
+            ckuartrspcfgrst.Checked = (plora.wkOpt[1] & 0x04) != 0;
+            ckoutgrouppak.Checked = (plora.wkOpt[1] & 0x20) != 0;
+            cktailgetlostpak.Checked = (plora.wkOpt[1] & 0x40) != 0;
+            cksendwake.Checked = (plora.wkOpt[1] & 0x80) != 0;
+            ckdelaysend.Checked = (plora.wkOpt[0] & 0x01) != 0;
+            ckserchbfrsend.Checked = (plora.wkOpt[0] & 0x02) != 0;
+            ckonlyrelay.Checked = (plora.wkOpt[0] & 0x04) != 0;
+
+            txtspltdata.Text = strHandle.BytesToHexString(plora.spt, plora.spt.Length, false);
+
+            // autoAck bit 7 重传标志，低 7 位重传次数
+            ckretrans.Checked = (plora.autoAck & 0x80) != 0;
+            txtretransCnt.Text = (plora.autoAck & 0x7f).ToString();
+            txtretransTim.Text = fmt(ishexretransTim, (plora.autoAckTim[0] << 8) | plora.autoAckTim[1]);
         }
         /// <summary>
         /// Copies the control values into plora by changing only the bits each control owns in the
@@ -842,9 +871,9 @@ namespace A600_4G_01_debugger
                   //远程配置时，会造成显示同步，只有远程配置时，端口号框为 Disabled
                   btSearchParas.Invoke(((Action)delegate
                   {
-                      // The Enabled state of txtComMJ is read on the UI thread because this worker
+                      // The Enabled state of combCom is read on the UI thread because this worker
                       // thread can't read controls directly.
-                      flg = txtComMJ.Enabled;
+                      flg = combCom.Enabled;
                   }));
                   while (!flg)
                   {

@@ -1,0 +1,43 @@
+/*
+ * The rest of DialogForm (its controls and constructors are in DialogForm.Designer.cs): the
+ * bfclose flag that a worker reads to learn the dialog is closed and sets to close it, and
+ * UpdateProgress for the progress dialog.
+ */
+using System.Threading;
+using System.Windows.Forms;
+namespace A600_4G_01_debugger
+{
+    public partial class DialogForm
+    {
+        private volatile bool _bfclose = false;
+        // true once the dialog is closed (by the user, its timeout or a worker). Setting it true
+        // from any thread closes the dialog without calling bfclose_cb.
+        public bool bfclose
+        {
+            get { return _bfclose; }
+            set
+            {
+                _bfclose = value;
+                if (value && IsHandleCreated) BeginInvoke(new MethodInvoker(Close));
+            }
+        }
+        protected override void OnShown(System.EventArgs e)
+        {
+            base.OnShown(e);
+            if (_bfclose) Close();
+        }
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            _bfclose = true;
+            base.OnFormClosed(e);
+        }
+        // Safe from worker threads: waits for the window, then shows the percentage and the text.
+        public void UpdateProgress(float percent, string text)
+        {
+            while (!IsHandleCreated && !_bfclose) Thread.Sleep(10);
+            if (_bfclose) return;
+            update.ProgressUpdate(progress, (int)percent);
+            update.UpdateText(stateText, text);
+        }
+    }
+}
