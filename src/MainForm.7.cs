@@ -304,7 +304,6 @@ namespace A600_4G_01_debugger
           view.Invoke((Action)(() =>
           {
             view.Rows.Clear();
-            view.Rows.Add();
             updata_f = true;
           }));
           while (!updata_f)
@@ -337,10 +336,7 @@ namespace A600_4G_01_debugger
             updata_f = false;
             view.Invoke((Action)(() =>
             {
-              view[0, i].Value = verstr;
-              view[1, i].Value = ipstr;
-              view[2, i].Value = macstr;
-              view.Rows.Add();
+              view.Rows.Add(verstr, ipstr, macstr);
               updata_f = true;
             }));
             while (!updata_f)

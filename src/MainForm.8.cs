@@ -466,14 +466,14 @@ namespace A600_4G_01_debugger
             view = new DataGridView();
             btSearchDN = new Button();
 
-            udpclit = new UdpClient();
             Socket socket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
-            socket.Connect("8.8.8.8", 65530);
+            socket.Connect(System.Configuration.ConfigurationManager.AppSettings["DiscoveryProbeAddress"], 65530);
             IPEndPoint ipep = socket.LocalEndPoint as IPEndPoint;  //cltIP即当前主机的IP地址
             socket.Close();
 
+            udpclit = new UdpClient(new IPEndPoint(ipep.Address, 0));
             udpclit.EnableBroadcast = true;
-            udpclit.Connect(new IPEndPoint(IPAddress.Parse("255.255.255.255"), discovery_port));   //windows系统必须设置为广播地址，ios系统可以直接指定需要发送到的ip地址
+            udpclit.Connect(new IPEndPoint(IPAddress.Parse(System.Configuration.ConfigurationManager.AppSettings["DiscoveryBroadcastAddress"]), discovery_port));   //windows系统必须设置为广播地址，ios系统可以直接指定需要发送到的ip地址
 
             discovery.StartPosition = FormStartPosition.CenterScreen;
             discovery.Size = new Size(800, 530);
@@ -497,70 +497,16 @@ namespace A600_4G_01_debugger
             btSearchDN.Location = new Point((discovery.Width - btSearchDN.Width) / 2, view.Bottom + 10);
             btSearchDN.Text = @"发现同款设备";
 
-            List<string> infolist = new List<string>();
-            bool evt = false;
-            btSearchDN.Click += (s, ea) =>
-            {
-                evt = true;
-            };
-
+            DeviceSearch ds = new DeviceSearch { view = view, udpclit = udpclit, infolist = new List<string>(), owner = this };
+            btSearchDN.Click += ds.btnSearch_click;
+            discovery.FormClosing += ds.form_Closing;
             discovery.Show();
 
-            Thread uiUpdataThread = new Thread(() =>
-            {
-                bool noAddFlag = true;
-                while (true)
-                {
-                    for (int i = 0; i < infolist.Count; ++i)
-                    {
-                        for (int j = 0; j < view.Rows.Count; ++j)
-                        {
-                            if (view[1,j].Value.ToString() == infolist[i].Split(';')[1])
-                            {
-                                noAddFlag = false;
-                            }
-                        }
-                        if (noAddFlag)
-                        {
-                            view.Rows.Add(infolist[i].ToString().Split(';'));
-                        }
-                    }
-                    Thread.Sleep(200);
-                }
-            });
-
-            Thread searchThread = new Thread(() =>
-            {
-
-                while (true)
-                {
-                    int multiple = 0;
-                    while (multiple < 5)
-                    {
-                        byte[] cmdbuf = { 0xFF, 0xFF, 0x11, 0x44, 0xff, 0x2b, 0x56, 0x45, 0x52 };
-                        udpclit.Send(cmdbuf, cmdbuf.Length);
-                        Thread.Sleep(50);
-                        ++multiple;
-                    }
-                    if (evt)
-                    {
-                        if (view.Rows.Count > 0)
-                        {
-                            view.Rows.Clear();
-                        }
-                        evt = false;
-                    }
-                    Thread.Sleep(1000);
-                }
-            });
-            searchThread.Start();
-            uiUpdataThread.Start();
-            discovery.FormClosing += delegate
-            {
-                searchThread.Abort();
-                uiUpdataThread.Abort();
-                udpclit.Close();
-            };
+            ds.searchThread = new Thread(ds.rcvInfo);
+            ds.uiUpdataThread = new Thread(ds.uiUpdata);
+            ds.searchThread.Start();
+            ds.uiUpdataThread.Start();
+            ds.btnSearch_click(btSearchDN, EventArgs.Empty);
         }
 
         private Form picform;

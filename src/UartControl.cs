@@ -26,6 +26,8 @@ namespace A600_4G_01_debugger
         private Button btOpen;
         private string comName = "";            //端口名，工作线程打开串口时使用
         private readonly object openLock = new object();
+        private Thread rxThread;
+        private volatile bool rxStop;
         private readonly List<byte> rcvBuf = new List<byte>();   //等待 Rx* 取走的接收数据
         private ControlUpdate update = new ControlUpdate();
         //顺序与 System.IO.Ports.Parity 的取值一致
@@ -102,9 +104,10 @@ namespace A600_4G_01_debugger
                 }
                 catch (Exception ex) { return ex.Message; }
                 lock (rcvBuf) rcvBuf.Clear();
-                Thread th = new Thread(rcvThread);
-                th.IsBackground = true;
-                th.Start(port.BaseStream);
+                rxStop = false;
+                rxThread = new Thread(rcvThread);
+                rxThread.IsBackground = true;
+                rxThread.Start(port.BaseStream);
             }
             update.UpdateText(btOpen, "关闭串口");
             return null;
@@ -116,8 +119,11 @@ namespace A600_4G_01_debugger
             if (err != null) MessageBox.Show("串口打开失败：" + err);
         }
 
+        //先停接收线程再关闭：线程仍在读旧句柄时重新打开，句柄号可能被新串口复用
         private void closePort()
         {
+            rxStop = true;
+            if (rxThread != null && rxThread != Thread.CurrentThread) rxThread.Join(500);
             try { port.Close(); } catch { }
             update.UpdateText(btOpen, "打开串口");
         }
@@ -127,7 +133,7 @@ namespace A600_4G_01_debugger
         {
             Stream s = (Stream)o;
             byte[] buf = new byte[4096];
-            while (true)
+            while (!rxStop)
             {
                 int n;
                 try { n = s.Read(buf, 0, buf.Length); }

@@ -23,7 +23,7 @@ public sealed class Dtu : IDisposable
     public readonly string Dir = Path.Combine(Path.GetTempPath(), "dtutest" + Process.GetCurrentProcess().Id);
     public string PortPath => Path.Combine(Dir, "host");
     public MainForm Form;
-    public readonly List<string> DeviceLog = new List<string>();
+    public static readonly List<string> Log = new List<string>();
     private Process socat, stub;
 
     static string FindRoot()
@@ -57,13 +57,15 @@ public sealed class Dtu : IDisposable
     {
         string exe = Directory.GetFiles(Path.Combine(Root, "stubs", "DtuStub", "bin"), "DtuStub.dll", SearchOption.AllDirectories).First();
         stub = Start("dotnet", $"\"{exe}\" {Dir}/dev");
-        stub.OutputDataReceived += (s, e) => { if (e.Data != null) lock (DeviceLog) DeviceLog.Add(e.Data); };
+        stub.OutputDataReceived += (s, e) => { if (e.Data != null) lock (Log) Log.Add(e.Data); };
+        stub.ErrorDataReceived += (s, e) => { if (e.Data != null) lock (Log) Log.Add(e.Data); };
         stub.BeginOutputReadLine();
+        stub.BeginErrorReadLine();
     }
 
     static Process Start(string file, string args)
     {
-        var psi = new ProcessStartInfo(file, args) { UseShellExecute = false, RedirectStandardOutput = true };
+        var psi = new ProcessStartInfo(file, args) { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
         psi.EnvironmentVariables.Remove("LD_PRELOAD");
         return Process.Start(psi);
     }
@@ -80,7 +82,15 @@ public sealed class Dtu : IDisposable
     public T Ui<T>(Func<T> f) => (T)Form.Invoke(f);
     // Runs a handler that may open modal dialogs; returns at once.
     public IAsyncResult Post(Action a) => Form.BeginInvoke(a);
-    public void Click(string name) => Post(() => F<Button>(name).PerformClick());
+    public void Click(string name) => Post(() => Show(F<Button>(name)).PerformClick());
+    // Brings the tab pages holding c to the front (a hidden button ignores PerformClick).
+    public static T Show<T>(T c) where T : Control
+    {
+        for (Control p = c; p != null; p = p.Parent)
+            if (p is TabPage tp) ((TabControl)tp.Parent).SelectedTab = tp;
+        return c;
+    }
+    public void Btn(string name) => Ui(() => Show(F<Button>(name)).PerformClick());
     public void Menu(string name) => Post(() => F<ToolStripMenuItem>(name).PerformClick());
     public void Call(string method, params object[] args) =>
         Post(() => typeof(MainForm).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Form, args));
@@ -90,7 +100,7 @@ public sealed class Dtu : IDisposable
         var sw = Stopwatch.StartNew();
         while (!cond())
         {
-            if (sw.ElapsedMilliseconds > ms) throw new TimeoutException("condition not met");
+            if (sw.ElapsedMilliseconds > ms) throw new TimeoutException("condition not met; device log:\n" + string.Join("\n", Log));
             Thread.Sleep(50);
         }
     }
