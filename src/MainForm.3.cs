@@ -206,7 +206,8 @@ namespace A600_4G_01_debugger
                     if (ipValid)
                         try { zyguidemqtt_paras.staticmsk = IPAddress.Parse(str[4]).ToString(); } catch { messagebox_show("静态子网掩码，格式错误"); ipValid = false; }
                     if (ipValid)
-                        try { zyguidemqtt_paras.staticdns = IPAddress.Parse(str[5]).ToString(); } catch { messagebox_show("静态DNS地址，格式错误"); }
+                        try { zyguidemqtt_paras.staticdns = IPAddress.Parse(str[5]).ToString(); } catch { messagebox_show("静态DNS地址，格式错误"); ipValid = false; }
+                    if (!ipValid) continue;
                 }
                 else
                 {
@@ -442,6 +443,13 @@ namespace A600_4G_01_debugger
             if (str.IndexOf("OK") < 0)
             {
                 return 10;
+            }
+            uartTxString("AT+NETDHCPEN=" + args.dhcp + "\r\n");
+            str = uartRxLine(new string[] { "OK", "ERROR" }, 2000);
+            if (str == null) return -1;
+            if (str.IndexOf("OK") < 0)
+            {
+                return 11;
             }
             //DHCP关闭时配置静态IP
             if (args.dhcp == "DISABLE")

@@ -46,24 +46,25 @@ namespace A600_4G_01_debugger
                         btAliyunguide_paras.staticip = System.Net.IPAddress.Parse(ss[2]).ToString();
                     } catch {
                         messagebox_show("静态IP地址，格式错误");
-                        goto SKIP;
+                        goto reStart;
                     }
                     try { 
                         btAliyunguide_paras.staticgw = System.Net.IPAddress.Parse(ss[3]).ToString();
                     } catch {
                         messagebox_show("静态网关地址，格式错误");
-                        goto SKIP;
+                        goto reStart;
                     }
                     try {
                         btAliyunguide_paras.staticmsk = System.Net.IPAddress.Parse(ss[4]).ToString();
                     } catch {
                         messagebox_show("静态子网掩码，格式错误");
-                        goto SKIP;
+                        goto reStart;
                     }
                     try {
                         btAliyunguide_paras.staticdns = System.Net.IPAddress.Parse(ss[5]).ToString();
                     } catch {
                         messagebox_show("静态DNS地址，格式错误");
+                        goto reStart;
 
                     }
                 }
@@ -396,6 +397,14 @@ namespace A600_4G_01_debugger
             }
 
      
+
+            uartTxString("AT+NETDHCPEN=" + args.dhcp + "\r\n");
+            tmp_str = uartRxLine(new string[2] { "OK", "ERROR" }, 2000);
+            if (tmp_str == null) return -1;
+            else if (tmp_str.IndexOf("OK") < 0)
+            {
+                return 11;
+            }
 
             if (args.dhcp == "DISABLE")
             {

@@ -99,11 +99,11 @@ namespace A600_4G_01_debugger
                 }
                 catch
                 {
-                    // On a parse failure the wizard goes on to the data-flow page. Addresses
-                    // parsed before the failing one are already stored, and the failing one keeps
-                    // its previous value.
+                    // On a parse failure the addressing page is shown again. Addresses parsed
+                    // before the failing one are already stored, and the failing one keeps its
+                    // previous value.
                     messagebox_show("静态IP地址，格式错误");
-                    goto Loop1;
+                    goto Loop;
                 }
                 try
                 {
@@ -112,7 +112,7 @@ namespace A600_4G_01_debugger
                 catch
                 {
                     messagebox_show("静态网关地址，格式错误");
-                    goto Loop1;
+                    goto Loop;
                 }
                 try
                 {
@@ -121,7 +121,7 @@ namespace A600_4G_01_debugger
                 catch
                 {
                     messagebox_show("静态子网掩码，格式错误");
-                    goto Loop1;
+                    goto Loop;
                 }
                 try
                 {
@@ -130,7 +130,7 @@ namespace A600_4G_01_debugger
                 catch
                 {
                     messagebox_show("静态DNS地址，格式错误");
-                    goto Loop1;
+                    goto Loop;
                 }
             }
             else
@@ -376,8 +376,8 @@ namespace A600_4G_01_debugger
             //2, 等待返回
             retstr = uartRxLine(new string[] { "OK", "ERROR" }, 2000);
             // Codes are -1 and 1 for the work mode, -2 and 2 for the serial port, -4 to -9 and 4
-            // to 9 for user, client ID, password, options, subscribe and publish. Static
-            // addressing gives 12 to 15 and the switches 16; their timeouts all return -1.
+            // to 9 for user, client ID, password, options, subscribe and publish. The DHCP switch
+            // gives 11, static addressing 12 to 15 and the switches 16; their timeouts all return -1.
             if (retstr == null) return -1;
             if (retstr.IndexOf("OK") < 0)
             {
@@ -461,6 +461,15 @@ namespace A600_4G_01_debugger
             if (retstr.IndexOf("OK") < 0)
             {
                 return 9;
+            }
+            //DHCP开关
+            uartTxString("AT+NETDHCPEN=" + args.dhcp + "\r\n");
+            //2, 等待返回
+            retstr = uartRxLine(new string[] { "OK", "ERROR" }, 2000);
+            if (retstr == null) return -1;
+            if (retstr.IndexOf("OK") < 0)
+            {
+                return 11;
             }
             //未启用DHCP时设置静态地址
             if (args.dhcp == "DISABLE")
