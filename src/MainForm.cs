@@ -626,7 +626,7 @@ namespace A600_4G_01_debugger
 
             // autoAck bit 7 重传标志，低 7 位重传次数
             ckretrans.Checked = (plora.autoAck & 0x80) != 0;
-            txtretransCnt.Text = (plora.autoAck & 0x7f).ToString();
+            txtretransCnt.Text = fmt(ishexretransCnt, plora.autoAck & 0x7f);
             txtretransTim.Text = fmt(ishexretransTim, (plora.autoAckTim[0] << 8) | plora.autoAckTim[1]);
         }
         /// <summary>
@@ -658,7 +658,7 @@ namespace A600_4G_01_debugger
 
                 // Example: airOpt 0x00,0x05 with channel 10 gives 0x0005 | (10 << 5) = 0x0145, so
                 // airOpt becomes 0x01,0x45. The speed and power bits set above are kept.
-                tmpV = (byte)Convert.ToInt32((ishexchannel.Checked) ? strHandle.hexStringToDecString(txtchannel.Text) : txtchannel.Text);
+                tmpV = (ushort)Convert.ToInt32((ishexchannel.Checked) ? strHandle.hexStringToDecString(txtchannel.Text) : txtchannel.Text);
                 intV |= (ushort)(tmpV << 5);
                 plora.airOpt[0] = (byte)(intV >> 8);
                 plora.airOpt[1] = (byte)(intV & 0xff);
@@ -831,7 +831,7 @@ namespace A600_4G_01_debugger
                 // Keeps only the flag bit and ORs in the count, so a checked flag with count 3
                 // gives 0x83. A count that fails to parse leaves only the flag.
                 plora.autoAck &= 0x80;
-                plora.autoAck |= (byte)Convert.ToInt32(txtretransCnt.Text);
+                plora.autoAck |= (byte)Convert.ToInt32((ishexretransCnt.Checked) ? strHandle.hexStringToDecString(txtretransCnt.Text) : txtretransCnt.Text);
             }
             catch
             { }

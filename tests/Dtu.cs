@@ -48,7 +48,7 @@ public sealed class Dtu : IDisposable
         ui.SetApartmentState(ApartmentState.STA);
         ui.IsBackground = true;
         ui.Start();
-        Until(() => Form != null && Form.IsHandleCreated && Form.Visible, 20000);
+        Until(() => Form != null && Form.IsHandleCreated && Form.Visible && Form.InvokeRequired, 20000);
         Ui(() => { F<ComboBox>("combCom").Text = PortPath; F<Button>("btSearchDev").PerformClick(); });
         Until(() => Ui(() => F<UartControl>("uart").port.IsOpen), 5000);
     }
