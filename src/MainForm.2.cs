@@ -108,7 +108,7 @@ namespace A600_4G_01_debugger
                     if (res.IndexOf("+UART1DJSONFMT:") == 0)
                     {
                         string jfmt = res.Substring(res.IndexOf("+UART1DJSONFMT:") + "+UART1DJSONFMT:\"".Length);
-                        jfmt = jfmt.Substring(0, jfmt.IndexOf("\""));
+                        jfmt = jfmt.Substring(0, jfmt.LastIndexOf("\"")).Replace("value=%", "%");   //模板内可含引号；设置时 % 发为 value=%，这里还原
                         ShowTextBoxTxt(txtUart1DtJsonFmt, jfmt);
                     }
                     else
@@ -277,7 +277,7 @@ namespace A600_4G_01_debugger
                     errfmt += $"UART1 NET输出使能设置失败！\r\n";
                 }
 
-                messagebox_show("设置完毕！");
+                messagebox_show(Interlocked.Exchange(ref errfmt, null) ?? "设置完毕！");   //有设置失败时报告失败项
             });
             th.Start();
         }
@@ -310,7 +310,7 @@ namespace A600_4G_01_debugger
                     if (res.IndexOf("+UART2DJSONFMT:") == 0)
                     {
                         string jfmt = res.Substring(res.IndexOf("+UART2DJSONFMT:") + "+UART2DJSONFMT:\"".Length);
-                        jfmt = jfmt.Substring(0, jfmt.IndexOf("\""));
+                        jfmt = jfmt.Substring(0, jfmt.LastIndexOf("\"")).Replace("value=%", "%");   //模板内可含引号；设置时 % 发为 value=%，这里还原
                         ShowTextBoxTxt(txtUart2DtJsonFmt, jfmt);
                     }
                     else
@@ -475,7 +475,7 @@ namespace A600_4G_01_debugger
                     errfmt += $"UART2 NET输出使能设置失败！\r\n";
                 }
 
-                messagebox_show("设置完毕！");
+                messagebox_show(Interlocked.Exchange(ref errfmt, null) ?? "设置完毕！");   //有设置失败时报告失败项
             });
             th.Start();
         }
@@ -508,7 +508,7 @@ namespace A600_4G_01_debugger
                     if (res.IndexOf("+LORADJSONFMT:") == 0)
                     {
                         string jfmt = res.Substring(res.IndexOf("+LORADJSONFMT:") + "+LORADJSONFMT:\"".Length);
-                        jfmt = jfmt.Substring(0, jfmt.IndexOf("\""));
+                        jfmt = jfmt.Substring(0, jfmt.LastIndexOf("\"")).Replace("value=%", "%");   //模板内可含引号；设置时 % 发为 value=%，这里还原
                         ShowTextBoxTxt(txtLoraDtJsonFmt, jfmt);
                     }
                     else
@@ -705,7 +705,7 @@ namespace A600_4G_01_debugger
                     errfmt += $"LORA NET输出使能设置失败！\r\n";
                 }
 
-                messagebox_show("设置完毕！");
+                messagebox_show(Interlocked.Exchange(ref errfmt, null) ?? "设置完毕！");   //有设置失败时报告失败项
             });
             th.Start();
         }

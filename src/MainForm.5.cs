@@ -555,7 +555,7 @@ namespace A600_4G_01_debugger
                 if (File.Exists(saveFileDialog1.FileName)) File.Delete(saveFileDialog1.FileName);
                 FileStream fs = new FileStream(saveFileDialog1.FileName, FileMode.OpenOrCreate);
                 byte[] paraflle = lora.saveParaAsFile(p_lora);
-                fs.Write(System.Text.Encoding.Default.GetBytes(towrite), 0, towrite.Length);
+                fs.Write(System.Text.Encoding.Default.GetBytes(towrite), 0, System.Text.Encoding.Default.GetByteCount(towrite));   //字节数，非字符数（模板可含中文）
                 fs.Write(paraflle, 0, paraflle.Length);
                 fs.Close();
                 fs.Dispose();
@@ -575,7 +575,7 @@ namespace A600_4G_01_debugger
             {
                 if (File.Exists(saveFileDialog1.FileName)) File.Delete(saveFileDialog1.FileName);
                 FileStream fs = new FileStream(saveFileDialog1.FileName, FileMode.OpenOrCreate);
-                fs.Write(System.Text.Encoding.Default.GetBytes(towrite), 0, towrite.Length);
+                fs.Write(System.Text.Encoding.Default.GetBytes(towrite), 0, System.Text.Encoding.Default.GetByteCount(towrite));   //字节数，非字符数（模板可含中文）
                 fs.Close();
                 fs.Dispose();
             }
@@ -613,7 +613,7 @@ namespace A600_4G_01_debugger
                     }
                     if (allstr.IndexOf("AT+LORAPARA=") >= 0)
                     {
-                        int tmp_index = allstr.IndexOf("AT+LORAPARA=") + ("AT+LORAPARA=".Length);
+                        int tmp_index = System.Text.Encoding.Default.GetByteCount(allstr.Substring(0, allstr.IndexOf("AT+LORAPARA="))) + ("AT+LORAPARA=".Length);   //filearry 中的字节位置（前面的行可含中文）
                         if (filearry.Length >= (tmp_index + 51))
                         {
                             byte[] tmp = new byte[54];
@@ -894,7 +894,7 @@ namespace A600_4G_01_debugger
             towrite += loadFormulaParaAsAt();
             if (File.Exists(lastSeletedParamsfile)) File.Delete(lastSeletedParamsfile);
             FileStream fs = new FileStream(lastSeletedParamsfile, FileMode.OpenOrCreate);
-            fs.Write(System.Text.Encoding.Default.GetBytes(towrite), 0, towrite.Length);
+            fs.Write(System.Text.Encoding.Default.GetBytes(towrite), 0, System.Text.Encoding.Default.GetByteCount(towrite));   //字节数，非字符数（模板可含中文）
             byte[] paraflle = lora.saveParaAsFile(p_lora);            
             fs.Write(paraflle, 0, paraflle.Length);            
             fs.Close();

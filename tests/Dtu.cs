@@ -42,8 +42,9 @@ public sealed class Dtu : IDisposable
         var ui = new Thread(() =>
         {
             Application.EnableVisualStyles();
-            Form = new MainForm();
-            Application.Run(Form);
+            var f = new MainForm();
+            f.Load += (s, e) => Form = f;   //after MainForm_Load: under Mono, tab pages first shown before Load get controls whose Invoke never returns
+            Application.Run(f);
         });
         ui.SetApartmentState(ApartmentState.STA);
         ui.IsBackground = true;
