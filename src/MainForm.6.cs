@@ -297,7 +297,11 @@ namespace A600_4G_01_debugger
 
         private void button9_Click(object sender, EventArgs e)
         {
-            if (boot == null) return;
+            if (boot == null)
+            {
+                boot = new bootFromUart(this.updatePackOkCb, this.uartTxBytes, this.uartRxBytesLine, uart);
+            }
+            boot.staOutputCb = new bootFromUart.stateOutputCb_t(this.bootstaOutputCb);
             boot.bootRunApp();
         }
 

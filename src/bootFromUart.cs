@@ -341,7 +341,7 @@ namespace A600_4G_01_debugger
             }
             try
             {
-                stream = new FileStream(binFileName, FileMode.Open);
+                stream = new FileStream(binFileName, FileMode.Open, FileAccess.Read);
                 if (stream.Length % 1026 != 0)
                 {
                     stream.Close();
