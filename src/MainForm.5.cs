@@ -734,7 +734,7 @@ namespace A600_4G_01_debugger
             {
                 if (File.Exists(saveFileDialog1.FileName)) File.Delete(saveFileDialog1.FileName);
                 FileStream fs = new FileStream(saveFileDialog1.FileName, FileMode.OpenOrCreate);
-                fs.Write(System.Text.Encoding.Default.GetBytes(write), 0, write.Length);
+                fs.Write(System.Text.Encoding.Default.GetBytes(write), 0, System.Text.Encoding.Default.GetByteCount(write));
                 fs.Close();
                 fs.Dispose();
             }
@@ -784,7 +784,7 @@ namespace A600_4G_01_debugger
             {
                 if (File.Exists(saveFileDialog1.FileName)) File.Delete(saveFileDialog1.FileName);
                 FileStream fs = new FileStream(saveFileDialog1.FileName, FileMode.OpenOrCreate);
-                fs.Write(System.Text.Encoding.Default.GetBytes(write), 0, write.Length);
+                fs.Write(System.Text.Encoding.Default.GetBytes(write), 0, System.Text.Encoding.Default.GetByteCount(write));
                 fs.Close();
                 fs.Dispose();
             }

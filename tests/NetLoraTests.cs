@@ -123,8 +123,9 @@ public class NetLoraTests
         Fill("0102");
         d.Click("btSetParas");
         Assert.Equal("lora参数设置成功!", d.Message());
+        int from; lock (Dtu.Log) from = Dtu.Log.Count;
         d.Btn("btLoraFacReset");   // enters LORA mode itself and leaves it
-        Dtu.Until(() => { lock (Dtu.Log) return Dtu.Log.SkipWhile(l => l != "LORA 80 23 01").Contains("AT+LORACMD=OUT"); });
+        Dtu.Until(() => { lock (Dtu.Log) return Dtu.Log.Skip(from).SkipWhile(l => l != "LORA 80 23 01").Contains("AT+LORACMD=OUT"); });
         Query(false);
 
         d.Ui(() => { d.F<CheckBox>("ishexchannel").Checked = false; d.F<CheckBox>("ishexretransCnt").Checked = false; });
