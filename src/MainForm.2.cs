@@ -1186,7 +1186,7 @@ namespace A600_4G_01_debugger
                             catch
                             {
                                 messagebox_show("静态IP地址，格式错误");
-                                goto back_en0_14;
+                                goto back_en0_34;
                             }
                             try
                             {
@@ -1195,7 +1195,7 @@ namespace A600_4G_01_debugger
                             catch
                             {
                                 messagebox_show("静态网关地址，格式错误");
-                                goto back_en0_14;
+                                goto back_en0_34;
                             }
                             try
                             {
@@ -1204,7 +1204,7 @@ namespace A600_4G_01_debugger
                             catch
                             {
                                 messagebox_show("静态子网掩码，格式错误");
-                                goto back_en0_14;
+                                goto back_en0_34;
                             }
 
                             try
@@ -1214,7 +1214,6 @@ namespace A600_4G_01_debugger
                             catch
                             {
                                 messagebox_show("静态DNS地址，格式错误");
-                                goto back_en0_14;
                             }
 
 

@@ -206,8 +206,7 @@ namespace A600_4G_01_debugger
                     if (ipValid)
                         try { zyguidemqtt_paras.staticmsk = IPAddress.Parse(str[4]).ToString(); } catch { messagebox_show("静态子网掩码，格式错误"); ipValid = false; }
                     if (ipValid)
-                        try { zyguidemqtt_paras.staticdns = IPAddress.Parse(str[5]).ToString(); } catch { messagebox_show("静态DNS地址，格式错误"); ipValid = false; }
-                    if (!ipValid) continue;
+                        try { zyguidemqtt_paras.staticdns = IPAddress.Parse(str[5]).ToString(); } catch { messagebox_show("静态DNS地址，格式错误"); }
                 }
                 else
                 {

@@ -46,25 +46,24 @@ namespace A600_4G_01_debugger
                         btAliyunguide_paras.staticip = System.Net.IPAddress.Parse(ss[2]).ToString();
                     } catch {
                         messagebox_show("静态IP地址，格式错误");
-                        goto reStart;
+                        goto SKIP;
                     }
                     try { 
                         btAliyunguide_paras.staticgw = System.Net.IPAddress.Parse(ss[3]).ToString();
                     } catch {
                         messagebox_show("静态网关地址，格式错误");
-                        goto reStart;
+                        goto SKIP;
                     }
                     try {
                         btAliyunguide_paras.staticmsk = System.Net.IPAddress.Parse(ss[4]).ToString();
                     } catch {
                         messagebox_show("静态子网掩码，格式错误");
-                        goto reStart;
+                        goto SKIP;
                     }
                     try {
                         btAliyunguide_paras.staticdns = System.Net.IPAddress.Parse(ss[5]).ToString();
                     } catch {
                         messagebox_show("静态DNS地址，格式错误");
-                        goto reStart;
 
                     }
                 }

@@ -99,11 +99,11 @@ namespace A600_4G_01_debugger
                 }
                 catch
                 {
-                    // On a parse failure the addressing page is shown again. Addresses parsed
-                    // before the failing one are already stored, and the failing one keeps its
-                    // previous value.
+                    // On a parse failure the wizard goes on to the data-flow page. Addresses
+                    // parsed before the failing one are already stored, and the failing one keeps
+                    // its previous value.
                     messagebox_show("静态IP地址，格式错误");
-                    goto Loop;
+                    goto Loop1;
                 }
                 try
                 {
@@ -112,7 +112,7 @@ namespace A600_4G_01_debugger
                 catch
                 {
                     messagebox_show("静态网关地址，格式错误");
-                    goto Loop;
+                    goto Loop1;
                 }
                 try
                 {
@@ -121,7 +121,7 @@ namespace A600_4G_01_debugger
                 catch
                 {
                     messagebox_show("静态子网掩码，格式错误");
-                    goto Loop;
+                    goto Loop1;
                 }
                 try
                 {
@@ -130,7 +130,7 @@ namespace A600_4G_01_debugger
                 catch
                 {
                     messagebox_show("静态DNS地址，格式错误");
-                    goto Loop;
+                    goto Loop1;
                 }
             }
             else

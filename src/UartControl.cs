@@ -59,6 +59,8 @@ namespace A600_4G_01_debugger
             };
             btOpen.Text = "打开串口";
             btOpen.Click += (s, e) => { if (port.IsOpen) closePort(); else openWithMsg(); };
+            //退出（Environment.Exit）前停接收线程：线程停在串口读中时 Mono 的退出等不到它而不结束
+            AppDomain.CurrentDomain.ProcessExit += (s, e) => { rxStop = true; if (rxThread != null) rxThread.Join(500); };
         }
 
         private void fillItems(ComboBox c, string[] items, string def)

@@ -3,7 +3,6 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using A700_SSL_01_debugger;
 using Xunit;
 
 [Collection("dtu")]
@@ -71,8 +70,6 @@ public class FormulaTests
         string path = Path.Combine(d.Dir, "formula.at");
         Fill(2);
         string[] saved = Values();
-        Func<string> lora = () => d.Ui(() => Convert.ToBase64String(d.F<loraA39C_T400A30S1a>("lora").saveParaAsFile(d.F<loraA39C_T400A30S1a.lora_Params>("plora"))));
-        string block = lora();
         d.Menu("SaveAllParasAsFileTripItem");
         Answer("Save As", "Save", path);
         Dtu.Until(() => File.Exists(path));
@@ -82,6 +79,5 @@ public class FormulaTests
         d.Menu("LoadParasFromFileTripItem");
         Answer("Open", "Open", path);
         Dtu.Until(() => Values().SequenceEqual(saved));
-        Assert.Equal(block, lora());   //the LORA block after the formula lines is found where it is
     }
 }

@@ -100,12 +100,12 @@ public class GuideTests : IDisposable
     }
 
     [Fact]
-    public void J9_AliyunWizard_BadIpAndNoNetworkFlowAskAgain()
+    public void J9_AliyunWizard_BadAddressGoesOnWithPreviousAndNoNetworkFlowAsksAgain()
     {
+        // a bad gateway: its message, then the data-flow page; the address before it is kept, the rest keep their previous values
         Start("btAliyunguide");
-        Page(Dhcp, Next, "DISABLE", "10.3.0.300", "10.3.0.1", "255.255.255.0", "10.3.0.2");
-        Assert.Equal("静态IP地址，格式错误", d.Message());
-        Page(Dhcp, Next, "DISABLE", "10.3.0.7", "10.3.0.1", "255.255.255.0", "10.3.0.2");
+        Page(Dhcp, Next, "DISABLE", "10.3.0.7", "10.3.0.300", "255.255.0.0", "10.3.0.2");
+        Assert.Equal("静态网关地址，格式错误", d.Message());
         Page(Dhcp, Next, "ENABLE", "DISABLE", "DISABLE", "DISABLE", "DISABLE");
         Assert.Equal("未打开与网络相关的数据流！ 故无法与云平台实现连接！", d.Message());
         Page(Dhcp, Next, "DISABLE", "DISABLE", "ENABLE", "DISABLE", "DISABLE");   // RS232 only
@@ -116,7 +116,7 @@ public class GuideTests : IDisposable
         Assert.Equal("MQALI", Q("g_cmdBoxUT", 0));
         Assert.Equal("19200,8,1,NONE,128,10", Q("g_cmdBoxUART", 3));
         Assert.Equal("/pk3/dn3/update,0,FALSE", Q("g_cmdBoxMQTT", 20));
-        Net("10.3.0.7 255.255.255.0 10.3.0.1 10.3.0.2");
+        Net("10.3.0.7 255.255.255.0 192.168.100.1 114.114.114.114");
     }
 
     [Fact]

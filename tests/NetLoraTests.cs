@@ -62,7 +62,7 @@ public class NetLoraTests
             if (c is TextBox) c.Text = "";
             else if (c is CheckBox k && !k.Name.StartsWith("ishex")) k.Checked = !k.Checked;
             else if (c is ComboBox b) b.SelectedIndex = b.SelectedIndex == 0 ? 1 : 0;
-        d.F<RadioButton>("rbhsslave").Checked = true;
+        d.F<RadioButton>("rbhshst").Checked = true;
     });
 
     void Query(bool answered)
@@ -89,11 +89,14 @@ public class NetLoraTests
             foreach (var kv in v) d.F<TextBox>("txt" + kv.Key).Text = kv.Value;
             int i = 0;
             foreach (var k in Dtu.Flat(d.F<Panel>("panel2")).OfType<CheckBox>().Where(k => k.Name.StartsWith("ck"))) k.Checked = i++ % 2 == 0;
-            d.F<RadioButton>("rbhshst").Checked = true;
+            // 从机 chosen where the user clicks it: its round button
+            var slave = d.F<RadioButton>("rbhsslave");
+            ((RadioButton)slave.Parent.GetChildAtPoint(new System.Drawing.Point(slave.Left + 7, slave.Top + 8))).PerformClick();
             d.F<CheckBox>("ishexchannel").Checked = true; d.F<CheckBox>("ishexretransCnt").Checked = true;
         });
         Assert.Equal("12C", d.Ui(() => d.F<TextBox>("txtchannel").Text));
         Assert.Equal("A", d.Ui(() => d.F<TextBox>("txtretransCnt").Text));
+        Assert.True(d.Ui(() => d.F<RadioButton>("rbhsslave").Checked));
     }
 
     [Fact]
@@ -144,6 +147,7 @@ public class NetLoraTests
         Tab("LORA");
         string path = Path.Combine(d.Dir, "lora.at");
         Fill("A55A0000000000000000000000000001");
+        d.Ui(() => d.F<TextBox>("txtLoraDtJsonFmt").Text = "{\"温度\":%}");   // the block follows lines longer in bytes than in characters
         string[] saved = Lora();
         d.Menu("SaveAllParasAsFileTripItem");
         Form f = d.WaitForm(x => x.Text == "Save As");

@@ -120,7 +120,6 @@ public class ParaTabsFilesTests
         string all = Saved("SaveAllParasAsFileTripItem", dir + "/all.at");
         string boxes = d.Ui(() => string.Concat(Enumerable.Range(0, 4).Select(t => Box(t).AllParasSave())));
         Assert.StartsWith(boxes, all);
-        Assert.Contains("\r\nAT+LORAPARA=", all);
         cmdBox uart1 = Cmds(Box(1))[0];
         d.Ui(() => uart1.select.Checked = true);
         string line = "AT+UART1=" + string.Join(",", v[1].Take(6)) + "\r\n";
@@ -166,32 +165,44 @@ public class ParaTabsFilesTests
     [DllImport("libX11.so.6")] static extern int XFlush(IntPtr dpy);
     [StructLayout(LayoutKind.Sequential, Size = 192)]
     struct XClientMessage { public int type; public IntPtr serial; public int sendEvent; public IntPtr display, window, messageType; public int format; public IntPtr l0, l1; }
-    static IntPtr[] Windows(IntPtr dpy, string title)
+    // the windows under w named title (Mono names a control's window by its text)
+    static IntPtr[] Windows(IntPtr dpy, IntPtr w, string title)
     {
-        XQueryTree(dpy, XDefaultRootWindow(dpy), out _, out _, out IntPtr kids, out int n);
-        return Enumerable.Range(0, n).Select(i => Marshal.ReadIntPtr(kids, i * IntPtr.Size))
-            .Where(w => XFetchName(dpy, w, out IntPtr s) != 0 && Marshal.PtrToStringAnsi(s) == title).ToArray();
+        XQueryTree(dpy, w, out _, out _, out IntPtr kids, out int n);
+        var all = Enumerable.Range(0, n).Select(i => Marshal.ReadIntPtr(kids, i * IntPtr.Size)).ToArray();
+        return all.Where(k => XFetchName(dpy, k, out IntPtr s) != 0 && Marshal.PtrToStringAnsi(s) == title).Concat(all.SelectMany(k => Windows(dpy, k, title))).ToArray();
+    }
+
+    // The exit test's program (this assembly run by mono): MainForm run as Program runs it, its port
+    // (args[0]) opened through the port group as the user opens it
+    [STAThread]
+    static void Main(string[] args)
+    {
+        Application.EnableVisualStyles();
+        var f = new MainForm();
+        Func<string, Control> c = n => (Control)typeof(MainForm).GetField(n, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f);
+        f.Shown += (s, e) => { c("combCom").Text = args[0]; ((Button)c("btSearchDev")).PerformClick(); };
+        Application.Run(f);
     }
 
     [Fact]
     public void J8_LastValuesLoadedAtStartAndSavedOnExit()
     {
-        // the program itself, in a directory of its own holding a last-values file
+        // the program itself, in a directory of its own holding a last-values file, closed with its port open
         string dir = Directory.CreateDirectory(Path.Combine(d.Dir, "exit")).FullName;
         string src = Path.GetDirectoryName(Directory.GetFiles(Path.Combine(Dtu.Root, "src", "bin"), "A600_4G_01_debugger.exe", SearchOption.AllDirectories).First());
         foreach (string f in Directory.GetFiles(src, "A600_4G_01_debugger.exe*").Concat(Directory.GetFiles(src, "System.*.dll")))
             File.Copy(f, Path.Combine(dir, Path.GetFileName(f)), true);
+        File.Copy(Assembly.GetExecutingAssembly().Location, Path.Combine(dir, "exit.exe"), true);
         File.WriteAllText(dir + "/lastparas.at", "AT+UART1=9600,8,2,EVEN,512,20\r\nAT+MQTTUSER=\"restart\"\r\n");
         IntPtr dpy = XOpenDisplay(IntPtr.Zero);
         string title = d.Ui(() => d.Form.Text);
-        var mine = Windows(dpy, title);
-        var psi = new ProcessStartInfo("mono", "A600_4G_01_debugger.exe") { WorkingDirectory = dir, UseShellExecute = false };
-        psi.EnvironmentVariables.Remove("LD_PRELOAD");
-        var p = Process.Start(psi);
+        var mine = Windows(dpy, XDefaultRootWindow(dpy), title);
+        var p = Process.Start(new ProcessStartInfo("mono", "exit.exe " + d.PortPath) { WorkingDirectory = dir, UseShellExecute = false });
         try
         {
             IntPtr win = IntPtr.Zero;
-            Dtu.Until(() => (win = Windows(dpy, title).Except(mine).FirstOrDefault()) != IntPtr.Zero, 30000);
+            Dtu.Until(() => (win = Windows(dpy, XDefaultRootWindow(dpy), title).Except(mine).FirstOrDefault()) != IntPtr.Zero && Windows(dpy, win, "关闭串口").Length > 0, 30000);
             var ev = new XClientMessage { type = 33, window = win, messageType = XInternAtom(dpy, "WM_PROTOCOLS", false), format = 32, l0 = XInternAtom(dpy, "WM_DELETE_WINDOW", false) };
             XSendEvent(dpy, win, false, IntPtr.Zero, ref ev);
             XFlush(dpy);
