@@ -60,7 +60,7 @@ namespace A600_4G_01_debugger
             btOpen.Text = "打开串口";
             btOpen.Click += (s, e) => { if (port.IsOpen) closePort(); else openWithMsg(); };
             //退出（Environment.Exit）前停接收线程：线程停在串口读中时 Mono 的退出等不到它而不结束
-            AppDomain.CurrentDomain.ProcessExit += (s, e) => { rxStop = true; if (rxThread != null) rxThread.Join(500); };
+            AppDomain.CurrentDomain.ProcessExit += (s, e) => stopRx();
         }
 
         private void fillItems(ComboBox c, string[] items, string def)
@@ -124,10 +124,15 @@ namespace A600_4G_01_debugger
         //先停接收线程再关闭：线程仍在读旧句柄时重新打开，句柄号可能被新串口复用
         private void closePort()
         {
-            rxStop = true;
-            if (rxThread != null && rxThread != Thread.CurrentThread) rxThread.Join(500);
+            stopRx();
             try { port.Close(); } catch { }
             update.UpdateText(btOpen, "打开串口");
+        }
+
+        private void stopRx()
+        {
+            rxStop = true;
+            if (rxThread != null && rxThread != Thread.CurrentThread) rxThread.Join(500);
         }
 
         //接收线程：读到的数据先放入缓冲区，再交给 g_rcv_cb；串口关闭后流失效，线程结束
