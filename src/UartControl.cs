@@ -260,8 +260,10 @@ namespace A600_4G_01_debugger
         //从任何线程设置控件
         public class ControlUpdate
         {
+            //子控件窗口未建时（Mono 下其 InvokeRequired 为 false）经已有窗口的父控件转到 UI 线程，同 .NET
             private void run(Control c, Action a)
             {
+                while (!c.IsHandleCreated && c.Parent != null) c = c.Parent;
                 if (c.InvokeRequired) c.Invoke(a);
                 else a();
             }

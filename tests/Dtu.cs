@@ -23,6 +23,7 @@ public sealed class Dtu : IDisposable
     public readonly string Dir = Path.Combine(Path.GetTempPath(), "dtutest" + Process.GetCurrentProcess().Id);
     public string PortPath => Path.Combine(Dir, "host");
     public MainForm Form;
+    string gone;   // how the window went, told by the tests that follow
     public static readonly List<string> Log = new List<string>();
     private Process socat, stub;
 
@@ -44,7 +45,8 @@ public sealed class Dtu : IDisposable
             Application.EnableVisualStyles();
             var f = new MainForm();
             f.Load += (s, e) => Form = f;   //after MainForm_Load: under Mono, tab pages first shown before Load get controls whose Invoke never returns
-            Application.Run(f);
+            f.HandleDestroyed += (s, e) => gone = "window destroyed at\n" + Environment.StackTrace;
+            try { Application.Run(f); } catch (Exception e) { gone = "window thread ended by " + e; }
         });
         ui.SetApartmentState(ApartmentState.STA);
         ui.IsBackground = true;
@@ -79,10 +81,11 @@ public sealed class Dtu : IDisposable
     // --- helpers ---
     public T F<T>(string name) =>
         (T)typeof(MainForm).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(Form);
-    public void Ui(Action a) => Form.Invoke(a);
-    public T Ui<T>(Func<T> f) => (T)Form.Invoke(f);
+    MainForm Live() => Form.IsHandleCreated || gone == null ? Form : throw new InvalidOperationException(gone);
+    public void Ui(Action a) => Live().Invoke(a);
+    public T Ui<T>(Func<T> f) => (T)Live().Invoke(f);
     // Runs a handler that may open modal dialogs; returns at once.
-    public IAsyncResult Post(Action a) => Form.BeginInvoke(a);
+    public IAsyncResult Post(Action a) => Live().BeginInvoke(a);
     public void Click(string name) => Post(() => Show(F<Button>(name)).PerformClick());
     // Brings the tab pages holding c to the front (a hidden button ignores PerformClick).
     public static T Show<T>(T c) where T : Control

@@ -94,7 +94,7 @@ public class StartTests
 
         d.Ui(() => { Dtu.Show(d.F<Button>("button2")).PerformClick(); d.F<CheckBox>("sendHexChkBox").Checked = false; d.F<TextBox>("manSendBox").Text = "AT\r\n"; });
         d.Ui(() => { d.F<TextBox>("mainSendTimeBox").Text = "100"; d.F<CheckBox>("checkBox1").Checked = true; });
-        Dtu.Until(() => d.Ui(() => d.F<Label>("labelManSendCnt").Text) == "发送字节数：12");
+        Dtu.Until(() => int.Parse(d.Ui(() => d.F<Label>("labelManSendCnt").Text).Substring(6)) >= 12);   // sent again and again
         d.Ui(() => d.F<CheckBox>("checkBox1").Checked = false);
         Thread.Sleep(300);
         string n = d.Ui(() => d.F<Label>("labelManSendCnt").Text);
