@@ -11,14 +11,14 @@ namespace A600_4G_01_debugger
     {
         private volatile bool _bfclose = false;
         // true once the dialog is closed (by the user, its timeout or a worker). Setting it true
-        // from any thread closes the dialog without calling bfclose_cb.
+        // from any thread closes the dialog, before returning, without calling bfclose_cb.
         public bool bfclose
         {
             get { return _bfclose; }
             set
             {
                 _bfclose = value;
-                if (value && IsHandleCreated) BeginInvoke(new MethodInvoker(Close));
+                if (value && IsHandleCreated) Invoke(new MethodInvoker(Close));   //关闭后工作线程才继续（其后的消息框不压在进度框上）
             }
         }
         protected override void OnShown(System.EventArgs e)
