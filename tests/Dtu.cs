@@ -125,7 +125,9 @@ public sealed class Dtu : IDisposable
         Form f = WaitForm(x => MsgText(x) != null, ms);
         string t = MsgText(f);
         Ui(() => f.Close());
-        Until(() => Ui(() => !f.Visible));
+        // a box's modal loop (on a worker's thread too) disables the other windows until it ends:
+        // wait for the main window to take clicks again, or for the next dialog
+        Until(() => Ui(() => !f.Visible && (Form.Enabled || Application.OpenForms.Cast<Form>().Any(x => x != Form && x != f && x.Visible))));
         return t;
     }
 
