@@ -117,6 +117,7 @@ namespace A600_4G_01_debugger
             changed_tmr.Tick += new System.EventHandler(this.shift_changed_tmr_cb);
             //Mono 不启动窗口句柄创建前（构造时线程还没有消息队列）开始的定时器：句柄创建后再启动
             HandleCreated += (s, e) => changed_tmr.Start();
+            Disposed += (s, e) => changed_tmr.Dispose();
         }
 
         private void label1_sizeChanged(object sender, EventArgs e)

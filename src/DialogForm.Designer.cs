@@ -210,6 +210,7 @@ namespace A600_4G_01_debugger
             aliveTimeCnt++;
             if (aliveTimeCnt == aliveTime)
             {
+                aliveTimer.Stop();
                 this.Visible = false;
             }
         }

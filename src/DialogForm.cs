@@ -29,6 +29,7 @@ namespace A600_4G_01_debugger
         protected override void OnFormClosed(FormClosedEventArgs e)
         {
             _bfclose = true;
+            aliveTimer.Stop();   //关闭后不再计时，超时回调不会再次执行
             base.OnFormClosed(e);
         }
         // Safe from worker threads: waits for the window, then shows the percentage and the text.

@@ -1452,7 +1452,7 @@ namespace A600_4G_01_debugger
                     }
                     else if (retstr[0] == "上一步")
                     {
-                        if (isLoraUsed == 1)
+                        if (zyguidetcp_paras.cfg_ch == 2)   //只有跳过了串口参数页时回到数据流页
                             goto back_en0_34;
                         else
                             goto back_en0_55;

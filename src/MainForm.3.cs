@@ -313,7 +313,7 @@ namespace A600_4G_01_debugger
                             if (str[0] == "") return;
                             if (str[0] == "上一步")
                             {
-                                step = (nacitonflag == 1) ? -1 : 1;
+                                step = (zyguidemqtt_paras.cfg_ch == 2) ? -1 : 1;   //只有跳过了串口参数页时回到数据流页
                                 continue;
                             }
                             step = 3;

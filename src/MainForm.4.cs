@@ -225,7 +225,7 @@ namespace A600_4G_01_debugger
 
             if (ss11[0] == "上一步")
             {
-                if (UARTENABLE == 1) goto SKIP;
+                if (btAliyunguide_paras.cfg_ch == 2) goto SKIP;   //只有跳过了串口参数页时回到数据流页
                 goto SKIP111;
 
 

@@ -160,7 +160,7 @@ namespace A600_4G_01_debugger
                 uartTxString("AT+UTVER=?\r\n");
                 rcv = uartRxLine(new string[] { "OK", "ERROR" }, 5000);
 
-                if (rcv.IndexOf("+UTVER:") == 0)
+                if (rcv.IndexOf("+UTVER:") == 0 && rcv.IndexOf("\r\nOK\r\n") > 0)   //应答不完整时不显示
                 {
                     rcv = rcv.Substring(rcv.IndexOf("+UTVER:") + 7);
                     rcv = rcv.Substring(0, rcv.IndexOf("\r\nOK\r\n"));

@@ -90,7 +90,7 @@ namespace A600_4G_01_debugger
 
     int uartTxBytes(byte[] tBytes, int cnt)
     {
-      string str = Encoding.Default.GetString(tBytes);
+      string str = Encoding.Default.GetString(tBytes, 0, cnt);
       int ret = uart.TxBytes(tBytes, 0, cnt);
       update.AppendText(txtTxLog, str);
       return ret;
@@ -282,7 +282,7 @@ namespace A600_4G_01_debugger
       {
         //搜索局域网内的设备
         byte[] sendBytes_SearchDevice = Encoding.Default.GetBytes(owner.Device_type + "???<");
-        infolist.Clear();
+        lock (infolist) infolist.Clear();
         udpclit.Send(sendBytes_SearchDevice, sendBytes_SearchDevice.Length);
       }
 
@@ -310,9 +310,11 @@ namespace A600_4G_01_debugger
           {
             Thread.Sleep(1);
           }
-          for (int i = 0; i < infolist.Count; i++)
+          string[] infos;
+          lock (infolist) infos = infolist.ToArray();   //接收线程和搜索按钮同时改动列表
+          for (int i = 0; i < infos.Length; i++)
           {
-            string info = infolist[i];
+            string info = infos[i];
             if (info.IndexOf("A700-SSL(02)-v") != 0)
               continue;
 
@@ -354,7 +356,7 @@ namespace A600_4G_01_debugger
           IPEndPoint remote = new IPEndPoint(0L, 0);
           byte[] rcvBytes = udpclit.Receive(ref remote);
           string info = Encoding.Default.GetString(rcvBytes);
-          infolist.Add(info);
+          lock (infolist) infolist.Add(info);
           evt = true;
         }
       }

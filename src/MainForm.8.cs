@@ -392,7 +392,7 @@ namespace A600_4G_01_debugger
 
                 rsp = uartRxLine(new string[] { "OK"}, 1000);
                 uartTxString("AT+LORACMD=OUT\r\n");
-                if (rsp == null || (rsp.IndexOf("OK") <= 0))
+                if (rsp == null || (rsp.IndexOf("OK") < 0))
                 {
                     MessageBox.Show("LORA设备无响应，请先确保设备处于AT指令模式。");
                 }
@@ -416,7 +416,7 @@ namespace A600_4G_01_debugger
             {
                 uartTxString("AT+UTCFGSV2\r\n");
                 string rsp = uartRxLine(new string[] { "OK", "ERROR" }, 5000);
-                if (rsp == null || (rsp.IndexOf("OK") <= 0))
+                if (rsp == null || (rsp.IndexOf("OK") < 0))
                 {
                     MessageBox.Show("设备无响应，请先确保设备处于AT指令模式，" +
                         "且需要设备打开远程配置升级检测开关。");
@@ -436,7 +436,7 @@ namespace A600_4G_01_debugger
             {
                 uartTxString("AT+UTCFGSV1\r\n");
                 string rsp = uartRxLine(new string[] { "OK", "ERROR" }, 5000);
-                if (rsp == null || (rsp.IndexOf("OK") <= 0))
+                if (rsp == null || (rsp.IndexOf("OK") < 0))
                 {
                     MessageBox.Show("设备无响应，请先确保设备处于AT指令模式，" +
                         "且需要设备打开远程配置升级检测开关。");
@@ -538,7 +538,7 @@ namespace A600_4G_01_debugger
                 rsp = rsp.Substring(rsp.IndexOf(":\"") + 2);
                 json.Invoke(new Action(() =>
                 {
-                    txtLoraDtJsonFmt.Text = rsp.Substring(0, rsp.IndexOf("\""));
+                    json.Text = rsp.Substring(0, rsp.IndexOf("\""));
                     ckFmtOutLoraUart1.Checked = rsp.Substring(rsp.Length - 1) == "1";
                 }));
             }
@@ -581,39 +581,7 @@ namespace A600_4G_01_debugger
 
                     formula[idx0].Invoke(new Action(() =>
                     {
-                        switch (idx0)
-                        {
-                            case 0:
-                                txtLoraFormula1.Text = currformula;
-                                break;
-                            case 1:
-                                txtLoraFormula2.Text = currformula;
-                                break;
-                            case 2:
-                                txtLoraFormula3.Text = currformula;
-                                break;
-                            case 3:
-                                txtLoraFormula4.Text = currformula;
-                                break;
-                            case 4:
-                                txtLoraFormula5.Text = currformula;
-                                break;
-                            case 5:
-                                txtLoraFormula6.Text = currformula;
-                                break;
-                            case 6:
-                                txtLoraFormula7.Text = currformula;
-                                break;
-                            case 7:
-                                txtLoraFormula8.Text = currformula;
-                                break;
-                            case 8:
-                                txtLoraFormula9.Text = currformula;
-                                break;
-                            case 9:
-                                txtLoraFormula10.Text = currformula;
-                                break;
-                        }
+                        formula[idx0].Text = currformula;
                     }));
 
                     if (rsp.IndexOf("\",") >= 0)
@@ -642,7 +610,7 @@ namespace A600_4G_01_debugger
                     {
                         trigger.Invoke(new Action(() =>
                         {
-                            cbtriggerlora.SelectedIndex = i;
+                            trigger.SelectedIndex = i;
                         }));
                         rsp = rsp.Substring(rsp.IndexOf(sp[i]) + sp[i].Length + 1);
                         break;
@@ -651,13 +619,13 @@ namespace A600_4G_01_debugger
 
                 lenlimit[0].Invoke(new Action(() =>
                 {
-                    txtLen1Lora.Text = rsp.Substring(0, rsp.IndexOf(","));
+                    lenlimit[0].Text = rsp.Substring(0, rsp.IndexOf(","));
                 }));
                 rsp = rsp.Substring(rsp.IndexOf(",") + 1);
 
                 lenlimit[1].Invoke(new Action(() =>
                 {
-                    txtLen2Lora.Text = rsp;
+                    lenlimit[1].Text = rsp;
                 }));
             }
         }

@@ -887,6 +887,7 @@ namespace A600_4G_01_debugger
                   while (!flg)
                   {
                       Thread.Sleep(1);
+                      btSearchParas.Invoke((Action)(() => flg = combCom.Enabled));   //远程配置结束后端口号框恢复 Enabled
                   }
                   
                   // into_lora_Cmd is set and the parameter buttons are enabled whatever the reply

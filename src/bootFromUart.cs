@@ -155,6 +155,7 @@ namespace A600_4G_01_debugger
         private string getDecryptString(byte[] data, int len)
         {
             ushort crc1, crc2;
+            if (len < 2) return "error";   //不足两字节的 CRC
             crc2 = stringHandle.CRC16(data, (ushort)(len - 2));
             crc1 = data[len - 2];
             crc1 |= (ushort)(data[len - 1] << 8);
@@ -285,6 +286,7 @@ namespace A600_4G_01_debugger
                 string rxString = getDecryptString(data, data.Length - 2);
                 if (rxString == "error") continue;
                 if (rxString == "unknow\r\n") continue;
+                nowPackIndex = -1;   //不是包请求（waiting packet N）时保持 -1，不沿用上一包或上次升级的包号
                 getPackIndex(rxString);
                 if (nowPackIndex != -1)
                 {
@@ -362,6 +364,7 @@ namespace A600_4G_01_debugger
             }
             catch
             {
+                if (stream != null) stream.Close();
                 messagebox_show("请先选择正确的bin文件！");
                 return;
             }
@@ -433,8 +436,8 @@ namespace A600_4G_01_debugger
 
              int r = -1;
              string rxString = getDecryptString(data, data.Length - 2);
-             if (rxString == "error") { if (staOutputCb != null) staOutputCb("设备响应错误，请重试！\r\n"); }
-             if (rxString == "unknow\r\n") { if (staOutputCb != null) staOutputCb("设备响应错误，请重试！\r\n"); }
+             if (rxString == "error") { if (staOutputCb != null) staOutputCb("设备响应错误，请重试！\r\n"); return; }
+             if (rxString == "unknow\r\n") { if (staOutputCb != null) staOutputCb("设备响应错误，请重试！\r\n"); return; }
              r = getPackIndex(rxString);
              if (r == 0)
              {

@@ -192,8 +192,8 @@ namespace A600_4G_01_debugger
         {
             int ctlx = 0;
             int ctly = 0;
-            // Only the caption's width limit is refreshed; the control's own height stays as
-            // ControlInit set it.
+            // The caption's width limit is refreshed, and the control's height is recomputed below
+            // as ControlInit computes it, since captions and labels may wrap onto more lines.
             select.MaximumSize = new Size(this.Width - 10, 0);
             ctlx = select.Location.X + 15;
             ctly = select.Location.Y + select.Height + 5;
@@ -223,6 +223,7 @@ namespace A600_4G_01_debugger
                     Tpara[i].Width = Ppara[i].Width / 2 - 15;
                 }
             }
+            this.Height = ctly;   //caption + rows + 10, as in ControlInit
         }
         //控件模板创建
         private void ControlInit()

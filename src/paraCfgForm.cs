@@ -356,7 +356,10 @@ namespace A600_4G_01_debugger
                     String[] cmdNames = cmdBoxs[i].getClassCmdNames();
                     for (int j = 0; j < cmdNames.Length; j++)
                     {
-                        xn.SelectSingleNode("paraBoxesShowStates").SelectSingleNode(cmdNames[j]).Attributes[cmdNames[j]].Value = add_f[i][j].ToString();
+                        //文件中没有该指令的项（旧文件）时补上
+                        XmlNode states = xn.SelectSingleNode("paraBoxesShowStates");
+                        XmlElement node = (XmlElement)(states.SelectSingleNode(cmdNames[j]) ?? states.AppendChild(xd.CreateElement(cmdNames[j])));
+                        node.SetAttribute(cmdNames[j], add_f[i][j].ToString());
                     }
                 }
                 xd.Save("defaultcfg.xml");
@@ -374,7 +377,6 @@ namespace A600_4G_01_debugger
                     String[] cmdNames = cmdBoxs[i].getClassCmdNames();
                     for (int j = 0; j < cmdNames.Length; j++)
                     {
-                        add_f[i][j] = cmdBoxs[i].getBoxDefShowState(cmdNames[j]);
                         xmlWriter.WriteStartElement(cmdNames[j]);
                         xmlWriter.WriteAttributeString(cmdNames[j], add_f[i][j].ToString());
                         xmlWriter.WriteEndElement();

@@ -141,6 +141,31 @@ public class DeviceTests
         Step("button9", "App运行成功！");
     });
 
+    // the upgrade tab's bootFromUart, its device replying with the line given
+    byte[] reply;
+    readonly System.Collections.Generic.List<string> shown = new System.Collections.Generic.List<string>();
+    byte[] Rx(byte[][] endflg, int timeout) => reply;
+    int Tx(byte[] tx, int cnt) => cnt;
+    void Shown(string info) { lock (shown) shown.Add(info); }
+
+    [Fact]
+    public void BootState_ShortReplyIsOneError()
+    {
+        Type boot = typeof(MainForm).Assembly.GetType("A600_4G_01_debugger.bootFromUart");
+        Delegate Cb(string type, string method) => Delegate.CreateDelegate(boot.GetNestedType(type), this, GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic));
+        object b = Activator.CreateInstance(boot, null, Cb("bootTxBytes_t", "Tx"), Cb("bootRxLine_t", "Rx"), d.F<UartControl>("uart"));
+        boot.GetField("staOutputCb").SetValue(b, Cb("stateOutputCb_t", "Shown"));
+        foreach (string line in new[] { "\r\n", "X\r\n" })
+        {
+            reply = System.Text.Encoding.ASCII.GetBytes(line);
+            lock (shown) shown.Clear();
+            boot.GetMethod("btbootDtuState").Invoke(b, null);
+            Dtu.Until(() => { lock (shown) return shown.Count > 0; });
+            System.Threading.Thread.Sleep(300);
+            lock (shown) Assert.Equal(new[] { "设备响应错误，请重试！\r\n" }, shown);
+        }
+    }
+
     [Fact]
     public void Upgrade_RefusesBinOfBadLengthOrTooLarge()
     {

@@ -61,7 +61,9 @@ public class ParaTabsFilesTests
         Form cfg = d.F<Form>("paraShowform");
         d.Btn("btUTParaShow");
         d.Ui(() => { var l = (ListBox)Dtu.Flat(cfg).First(c => c is ListBox); l.SelectedIndex = l.Items.IndexOf("从其他模式进入配置模式的串口帧"); });
-        d.Press(cfg, "删除"); d.Press(cfg, "完成"); d.Press(cfg, "取消");
+        d.Press(cfg, "删除");
+        File.Delete("defaultcfg.xml");   // 完成 writes the file anew with the choices made, not the factory ones
+        d.Press(cfg, "完成"); d.Press(cfg, "取消");
         var orig = new string[4][];
         int logFrom; lock (Dtu.Log) logFrom = Dtu.Log.Count;
         try
@@ -86,6 +88,8 @@ public class ParaTabsFilesTests
         finally
         {
             d.Btn("btUTParaShow");
+            // a file without the command's entry (an older one) gets it
+            File.WriteAllText("defaultcfg.xml", Regex.Replace(File.ReadAllText("defaultcfg.xml"), "<UTINTOCMDFLG [^>]*>", ""));
             d.Press(cfg, "添加全部"); d.Press(cfg, "完成"); d.Press(cfg, "取消");
         }
         Assert.Contains("UTINTOCMDFLG=\"True\"", File.ReadAllText("defaultcfg.xml"));
@@ -95,6 +99,16 @@ public class ParaTabsFilesTests
         d.Menu("LoadAllParasTripItem");
         Assert.Equal("参数导入成功!", d.Message());
         for (int t = 0; t < 4; t++) { Assert.Equal(orig[t], Vals(t).Take(orig[t].Length)); Tick(t, false); }
+    }
+
+    [Fact]
+    public void J4_ProgressDialogClosedByItsXCallsBackOnce()
+    {
+        int calls = 0;
+        var f = d.Ui(() => { var p = new DialogForm(5); p.bfclose_cb = () => calls++; p.Show(); return p; });   // 0.5 s, as 查询参数 makes it
+        d.Ui(() => typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Dtu.Flat(f).First(c => c.Text == "X"), new object[] { EventArgs.Empty }));
+        System.Threading.Thread.Sleep(1000);
+        Assert.Equal(1, d.Ui(() => calls));
     }
 
     [Fact]
