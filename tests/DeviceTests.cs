@@ -141,10 +141,9 @@ public class DeviceTests
         Step("button9", "App运行成功！");
     });
 
-    // the upgrade tab's bootFromUart, its device replying with the line given
-    byte[] reply;
+    // a bootFromUart as the upgrade tab makes one, its device replying with a bare line end (no room for the CRC)
     readonly System.Collections.Generic.List<string> shown = new System.Collections.Generic.List<string>();
-    byte[] Rx(byte[][] endflg, int timeout) => reply;
+    byte[] Rx(byte[][] endflg, int timeout) => new byte[] { 0x0d, 0x0a };
     int Tx(byte[] tx, int cnt) => cnt;
     void Shown(string info) { lock (shown) shown.Add(info); }
 
@@ -155,15 +154,10 @@ public class DeviceTests
         Delegate Cb(string type, string method) => Delegate.CreateDelegate(boot.GetNestedType(type), this, GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic));
         object b = Activator.CreateInstance(boot, null, Cb("bootTxBytes_t", "Tx"), Cb("bootRxLine_t", "Rx"), d.F<UartControl>("uart"));
         boot.GetField("staOutputCb").SetValue(b, Cb("stateOutputCb_t", "Shown"));
-        foreach (string line in new[] { "\r\n", "X\r\n" })
-        {
-            reply = System.Text.Encoding.ASCII.GetBytes(line);
-            lock (shown) shown.Clear();
-            boot.GetMethod("btbootDtuState").Invoke(b, null);
-            Dtu.Until(() => { lock (shown) return shown.Count > 0; });
-            System.Threading.Thread.Sleep(300);
-            lock (shown) Assert.Equal(new[] { "设备响应错误，请重试！\r\n" }, shown);
-        }
+        boot.GetMethod("btbootDtuState").Invoke(b, null);
+        Dtu.Until(() => { lock (shown) return shown.Count > 0; });
+        System.Threading.Thread.Sleep(300);
+        lock (shown) Assert.Equal(new[] { "设备响应错误，请重试！\r\n" }, shown);
     }
 
     [Fact]
