@@ -105,7 +105,7 @@ public class ParaTabsFilesTests
     public void J4_ProgressDialogClosedByItsXCallsBackOnce()
     {
         int calls = 0;
-        var f = d.Ui(() => { var p = new DialogForm(5); p.bfclose_cb = () => calls++; p.Show(); return p; });   // 0.5 s, as 查询参数 makes it
+        var f = d.Ui(() => { var p = new DialogForm(5); p.bfclose_cb = () => calls++; p.Show(); return p; });   // the progress dialog of 查询参数, its time-out 0.5 s
         d.Ui(() => typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Dtu.Flat(f).First(c => c.Text == "X"), new object[] { EventArgs.Empty }));
         System.Threading.Thread.Sleep(1000);
         Assert.Equal(1, d.Ui(() => calls));
