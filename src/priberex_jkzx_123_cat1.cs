@@ -1,5 +1,5 @@
 /*
- * priberex_jkzx_123_cat1: helpers MainForm.2.cs imports with `using static`: control setters that
+ * priberex_jkzx_123_cat1: helpers MainForm.FormulaTab.cs imports with `using static`: control setters that
  * are safe from worker threads, the formula tab's AT lines (loadParaFromFile, Object_dat,
  * ContObjectTag), and the module power line and port set-up of intoCmdModeCheck (SetRelPIN,
  * comm_wire_set).
