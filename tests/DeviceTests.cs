@@ -1,4 +1,4 @@
-/* Jobs J10 (enter-config frame, enter config, reset, factory and user default, version, help) and J11 (firmware upgrade). */
+/* The enter-config frame, enter config, reset, factory and user default, version, help; and firmware upgrade. */
 using System;
 using System.IO;
 using System.Linq;
@@ -42,7 +42,7 @@ public class DeviceTests
     }
 
     [Fact]
-    public void J10_FrameEnterConfigResetDefaultsVersionHelp() => WithIni(null, () =>
+    public void FrameEnterConfigResetDefaultsVersionHelp() => WithIni(null, () =>
     {
         d.Click("btIntoCmd");
         d.WaitForm(x => Dtu.MsgText(x) != null);
@@ -105,7 +105,7 @@ public class DeviceTests
     }
 
     [Fact]
-    public void J11_UpgradeFirmwareThenRunApp() => WithIni("3C2D3E", () =>
+    public void UpgradeFirmwareThenRunApp() => WithIni("3C2D3E", () =>
     {
         var log = d.F<TextBox>("textBox2");
         Button upgrade = d.F<Button>("button6"), run = d.F<Button>("button9");
@@ -164,7 +164,7 @@ public class DeviceTests
     public void Upgrade_RefusesBinOfBadLengthOrTooLarge()
     {
         FieldInfo boot = typeof(MainForm).GetField("boot", BindingFlags.Instance | BindingFlags.NonPublic);
-        object was = boot.GetValue(d.Form);   // put back below: J11 presses 运行APP before the tab made one
+        object was = boot.GetValue(d.Form);   // put back below: UpgradeFirmwareThenRunApp presses 运行APP before the tab made one
         string path = Path.Combine(d.Dir, "bad.bin");
         foreach (var (len, msg) in new[] { (1025, "bin文件非法！"), (1026 * 849, "bin文件太大，超出设备容量！") })
         {

@@ -1,4 +1,4 @@
-/* Job J12: the LAN discovery dialog lists the stand-in's answer (stubs/DtuStub/Discovery.cs) on loopback. */
+/* The LAN discovery dialog lists the stand-in's answer (stubs/DtuStub/Discovery.cs) on loopback. */
 using System;
 using System.Linq;
 using System.Windows.Forms;
@@ -11,7 +11,7 @@ public class DiscoveryTests
     public DiscoveryTests(Dtu dtu) { d = dtu; }
 
     [Fact]
-    public void J12_DialogListsTheStandIn()
+    public void DialogListsTheStandIn()
     {
         d.Call("DiscoveryDevToolStrip_Click", null, EventArgs.Empty);
         Form f = d.WaitForm(x => x.Text == "从计算机所在的局域网查询同款设备");

@@ -1,4 +1,4 @@
-/* Job J7 (formula tab: UART1/UART2/LORA template, formulas, trigger, outputs set and queried) and its lines in .at files (J8). */
+/* The formula tab (UART1/UART2/LORA template, formulas, trigger, outputs set and queried) and its lines in .at files. */
 using System;
 using System.IO;
 using System.Linq;
@@ -36,7 +36,7 @@ public class FormulaTests
     }
 
     [Fact]
-    public void J7_SetThenQueryTheTickedGroups()
+    public void SetThenQueryTheTickedGroups()
     {
         Fill(0);
         string[] set = Values();
@@ -65,7 +65,7 @@ public class FormulaTests
     }
 
     [Fact]
-    public void J8_AtFileRestoresTheTab()
+    public void AtFileRestoresTheTab()
     {
         string path = Path.Combine(d.Dir, "formula.at");
         Fill(2);

@@ -1,4 +1,4 @@
-/* Job J9: the four setup wizards of the guide tab, pages answered, and what the device then holds. */
+/* The four setup wizards of the guide tab, pages answered, and what the device then holds. */
 using System;
 using System.Linq;
 using System.Reflection;
@@ -63,7 +63,7 @@ public class GuideTests : IDisposable
     }
 
     [Fact]
-    public void J9_TcpWizard_OneSerialFlow_StaticAddresses()
+    public void TcpWizard_OneSerialFlow_StaticAddresses()
     {
         Start("btzyguide");
         Page(Dhcp, Next, "DISABLE", "10.1.0.7", "10.1.0.1", "255.255.0.0", "8.8.4.4");
@@ -83,7 +83,7 @@ public class GuideTests : IDisposable
     }
 
     [Fact]
-    public void J9_MqttWizard_TwoSerialFlows_PortPage()
+    public void MqttWizard_TwoSerialFlows_PortPage()
     {
         Start("btzyMqttguide");
         Page(Dhcp, Next, "DISABLE", "10.2.0.7", "10.2.0.1", "255.255.255.0", "10.2.0.2");
@@ -100,7 +100,7 @@ public class GuideTests : IDisposable
     }
 
     [Fact]
-    public void J9_AliyunWizard_BadAddressGoesOnWithPreviousAndNoNetworkFlowAsksAgain()
+    public void AliyunWizard_BadAddressGoesOnWithPreviousAndNoNetworkFlowAsksAgain()
     {
         // a bad gateway: its message, then the data-flow page; the address before it is kept, the rest keep their previous values
         Start("btAliyunguide");
@@ -120,7 +120,7 @@ public class GuideTests : IDisposable
     }
 
     [Fact]
-    public void J9_OneNetWizard_TwoSerialFlows_Rs485()
+    public void OneNetWizard_TwoSerialFlows_Rs485()
     {
         Start("btOneNetguide");
         Page(Dhcp, Next, "DISABLE", "10.4.0.7", "10.4.0.1", "255.255.255.128", "10.4.0.2");
@@ -138,7 +138,7 @@ public class GuideTests : IDisposable
     }
 
     [Fact]
-    public void J9_RefusedCommandGivesItsStepCode()
+    public void RefusedCommandGivesItsStepCode()
     {
         Start("btOneNetguide");
         Page(Dhcp, Next, "ENABLE");

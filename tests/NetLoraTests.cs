@@ -1,4 +1,4 @@
-/* Jobs J5 and J6: the 网络 tab's addresses and MAC, the LORA tab against the stand-in's LORA module, and its .at block. */
+/* The 网络 tab's addresses and MAC, the LORA tab against the stand-in's LORA module, and its .at block. */
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -21,7 +21,7 @@ public class NetLoraTests
     }
 
     [Fact]
-    public void J5_NetworkTabSetsAddressesAndMacAndQueriesThemBack()
+    public void NetworkTabSetsAddressesAndMacAndQueriesThemBack()
     {
         var boxes = new[] { "labelstaticip", "labelstaticmsk", "labelstaticgw", "textDns", "labelmac" }
             .SelectMany(n => Enumerable.Range(0, n == "labelmac" ? 6 : 4).Select(i => d.F<TextBox>(n + i))).ToArray();
@@ -100,7 +100,7 @@ public class NetLoraTests
     }
 
     [Fact]
-    public void J6_LoraTabWritesTheModuleAndReadsItBack()
+    public void LoraTabWritesTheModuleAndReadsItBack()
     {
         Tab("LORA");
         Into();

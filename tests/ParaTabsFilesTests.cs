@@ -1,4 +1,4 @@
-/* Jobs J4 (parameter tabs, show/hide, load all) and J8 (.at/.jat files, last values on exit and at start). */
+/* The parameter tabs (show/hide, load all) and .at/.jat files (last values on exit and at start). */
 using System;
 using System.Diagnostics;
 using System.IO;
@@ -55,7 +55,7 @@ public class ParaTabsFilesTests
     }
 
     [Fact]
-    public void J4_TabsSetQuerySelectShowHideAndLoadAll()
+    public void TabsSetQuerySelectShowHideAndLoadAll()
     {
         // the show/hide dialog hides UTINTOCMDFLG (kept in defaultcfg.xml); 全选 leaves it out
         Form cfg = d.F<Form>("paraShowform");
@@ -102,7 +102,7 @@ public class ParaTabsFilesTests
     }
 
     [Fact]
-    public void J4_ProgressDialogClosedByItsXCallsBackOnce()
+    public void ProgressDialogClosedByItsXCallsBackOnce()
     {
         int calls = 0;
         var f = d.Ui(() => { var p = new DialogForm(5); p.bfclose_cb = () => calls++; p.Show(); return p; });   // the progress dialog of 查询参数, its time-out 0.5 s
@@ -112,7 +112,7 @@ public class ParaTabsFilesTests
     }
 
     [Fact]
-    public void J4_RefusedValueIsListed()
+    public void RefusedValueIsListed()
     {
         cmdBox cacht = Cmds(Box(2)).First(c => c.Introduction == "通道1缓存时间");
         string old = d.Ui(() => { Dtu.Show(cacht).select.Checked = true; string o = cacht.Tpara[0].Text; cacht.Tpara[0].Text = "1秒"; return o; });
@@ -123,9 +123,9 @@ public class ParaTabsFilesTests
     }
 
     [Fact]
-    public void J8_AtAndJatFiles()
+    public void AtAndJatFiles()
     {
-        string dir = Directory.CreateDirectory(Path.Combine(d.Dir, "j8")).FullName;
+        string dir = Directory.CreateDirectory(Path.Combine(d.Dir, "atfiles")).FullName;
         for (int t = 0; t < 4; t++) Tick(t, false);
         var orig = Enumerable.Range(0, 4).Select(Vals).ToArray();
         var v = Enumerable.Range(0, 4).Select(Changed).ToArray();   // text boxes get "用户" added
@@ -157,9 +157,9 @@ public class ParaTabsFilesTests
     }
 
     [Fact]
-    public void J8_LoadRefusesEmptyAndNonAtFiles()
+    public void LoadRefusesEmptyAndNonAtFiles()
     {
-        string dir = Directory.CreateDirectory(Path.Combine(d.Dir, "j8e")).FullName;
+        string dir = Directory.CreateDirectory(Path.Combine(d.Dir, "badatfiles")).FullName;
         File.WriteAllText(dir + "/empty.at", "");
         File.WriteAllText(dir + "/text.at", "UART1=9600\r\n");
         foreach (var (f, msg) in new[] { ("empty.at", "文件为空！"), ("text.at", "文件格式错误！") })
@@ -200,7 +200,7 @@ public class ParaTabsFilesTests
     }
 
     [Fact]
-    public void J8_LastValuesLoadedAtStartAndSavedOnExit()
+    public void LastValuesLoadedAtStartAndSavedOnExit()
     {
         // the program itself, in a directory of its own holding a last-values file, closed with its port open
         string dir = Directory.CreateDirectory(Path.Combine(d.Dir, "exit")).FullName;

@@ -1,4 +1,4 @@
-/* Jobs J1-J3 (window, port group and logs, manual send) and the AT_Cmd box's .at lines. */
+/* The window, the port group and logs, manual send, and the AT_Cmd box's .at lines. */
 using System;
 using System.Linq;
 using System.Reflection;
@@ -14,7 +14,7 @@ public class StartTests
     public StartTests(Dtu dtu) { d = dtu; }
 
     [Fact]
-    public void J1_WindowShowsEveryTabAndItsCommands()
+    public void WindowShowsEveryTabAndItsCommands()
     {
         string[] tabs = d.Ui(() => d.F<TabControl>("tabParaBoxes").TabPages.Cast<TabPage>().Select(p => p.Text).ToArray());
         Assert.Subset(tabs.ToHashSet(), new[] { "通用参数", "串口参数", "TCP/UDP", "MQTT", "网络", "LORA", "公式" }.ToHashSet());
@@ -39,7 +39,7 @@ public class StartTests
     }
 
     [Fact]
-    public void J2_PortGroupAndLogs()
+    public void PortGroupAndLogs()
     {
         var rx = d.F<TextBox>("txtRxLog"); var tx = d.F<TextBox>("txtTxLog");
         // close and open again with the port group's button
@@ -80,7 +80,7 @@ public class StartTests
     }
 
     [Fact]
-    public void J3_ManualSendTextHexTimedAndCount()
+    public void ManualSendTextHexTimedAndCount()
     {
         var rx = d.F<TextBox>("txtRxLog");
         d.Ui(() => { Dtu.Show(d.F<Button>("button1")).PerformClick(); Dtu.Show(d.F<Button>("button2")).PerformClick(); });
