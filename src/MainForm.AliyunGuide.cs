@@ -12,56 +12,54 @@ namespace A600_4G_01_debugger
         private void btAliyunguide_Click(
            object sender, EventArgs e)
         {
-            int intoc = intoCmdModeCheck();
-
-            if (intoc != 0)
+            if (intoCmdModeCheck() != 0)
             {
                 return;
             }
 
-            string fanhui = "";
-            reStart:
+            string portChoice = "";
+            dhcpPage:
 
-            string[] items3 = new string[2] { "取消", "下一步" };
-            A600_CAT1_04_debugger.form_switch a = new A600_CAT1_04_debugger.form_switch("DHCP选项", "    用户可选择本地IP地址获取方式。\r\n    如果选择\"ENABLE\"，系统会通过局域网内的网关或DHCP服务器获取IP地址，网关或DHCP服务器通常是路由器。\r\n   如果选择\"DISABLE\"，系统将使用设定的固定IP地址。",
-                items3);
+            string[] dhcpButtons = new string[2] { "取消", "下一步" };
+            A600_CAT1_04_debugger.form_switch dhcpForm = new A600_CAT1_04_debugger.form_switch("DHCP选项", "    用户可选择本地IP地址获取方式。\r\n    如果选择\"ENABLE\"，系统会通过局域网内的网关或DHCP服务器获取IP地址，网关或DHCP服务器通常是路由器。\r\n   如果选择\"DISABLE\"，系统将使用设定的固定IP地址。",
+                dhcpButtons);
 
-            string[] items0 = new string[] { "DHCP开关\nDISABLE\nENABLE\n", "静态IP地址\n", "静态网关地址\n", "静态子网掩码\n", "静态DNS地址\n" };
-            A600_CAT1_04_debugger.CtlType[] items1 = new A600_CAT1_04_debugger.CtlType[5] { A600_CAT1_04_debugger.CtlType.ctltype_comb, A600_CAT1_04_debugger.CtlType.ctltype_text, A600_CAT1_04_debugger.CtlType.ctltype_text, A600_CAT1_04_debugger.CtlType.ctltype_text, A600_CAT1_04_debugger.CtlType.ctltype_text};
-            string[] items2 = new string[] { btAliyunguide_paras.dhcp, btAliyunguide_paras.staticip, btAliyunguide_paras.staticgw, btAliyunguide_paras.staticmsk, btAliyunguide_paras.staticdns };
-            string[] ss = a.ShowDialog(items0, items1, items2);
+            string[] dhcpFields = new string[] { "DHCP开关\nDISABLE\nENABLE\n", "静态IP地址\n", "静态网关地址\n", "静态子网掩码\n", "静态DNS地址\n" };
+            A600_CAT1_04_debugger.CtlType[] dhcpKinds = new A600_CAT1_04_debugger.CtlType[5] { A600_CAT1_04_debugger.CtlType.ctltype_comb, A600_CAT1_04_debugger.CtlType.ctltype_text, A600_CAT1_04_debugger.CtlType.ctltype_text, A600_CAT1_04_debugger.CtlType.ctltype_text, A600_CAT1_04_debugger.CtlType.ctltype_text};
+            string[] dhcpValues = new string[] { btAliyunguide_paras.dhcp, btAliyunguide_paras.staticip, btAliyunguide_paras.staticgw, btAliyunguide_paras.staticmsk, btAliyunguide_paras.staticdns };
+            string[] dhcpRet = dhcpForm.ShowDialog(dhcpFields, dhcpKinds, dhcpValues);
             
-            if (ss[0] == "")
+            if (dhcpRet[0] == "")
                 return;
-            if (ss[0] == "取消")
+            if (dhcpRet[0] == "取消")
             {
                 return;
             }
             else
             {
-                if (ss[1] == "DISABLE")
+                if (dhcpRet[1] == "DISABLE")
                 {
                     btAliyunguide_paras.dhcp = "DISABLE";
                     try {
-                        btAliyunguide_paras.staticip = System.Net.IPAddress.Parse(ss[2]).ToString();
+                        btAliyunguide_paras.staticip = System.Net.IPAddress.Parse(dhcpRet[2]).ToString();
                     } catch {
                         messagebox_show("静态IP地址，格式错误");
-                        goto SKIP;
+                        goto flowPage;
                     }
                     try { 
-                        btAliyunguide_paras.staticgw = System.Net.IPAddress.Parse(ss[3]).ToString();
+                        btAliyunguide_paras.staticgw = System.Net.IPAddress.Parse(dhcpRet[3]).ToString();
                     } catch {
                         messagebox_show("静态网关地址，格式错误");
-                        goto SKIP;
+                        goto flowPage;
                     }
                     try {
-                        btAliyunguide_paras.staticmsk = System.Net.IPAddress.Parse(ss[4]).ToString();
+                        btAliyunguide_paras.staticmsk = System.Net.IPAddress.Parse(dhcpRet[4]).ToString();
                     } catch {
                         messagebox_show("静态子网掩码，格式错误");
-                        goto SKIP;
+                        goto flowPage;
                     }
                     try {
-                        btAliyunguide_paras.staticdns = System.Net.IPAddress.Parse(ss[5]).ToString();
+                        btAliyunguide_paras.staticdns = System.Net.IPAddress.Parse(dhcpRet[5]).ToString();
                     } catch {
                         messagebox_show("静态DNS地址，格式错误");
 
@@ -73,106 +71,106 @@ namespace A600_4G_01_debugger
                 }
             }
 
-            SKIP:
-            string[] items6 = new string[2] { "上一步", "下一步" };
-            A600_CAT1_04_debugger.form_switch c = new A600_CAT1_04_debugger.form_switch("DHCP选项", "    用户根据自己使用的设备接口来选择对应的端口A到端口B的数据流开关,例如用户想要使用外部LORA模块与RS485接口的PLC通讯，用户须选择“RS485与LORA数据流开关“ 为 ”ENABLE“。如果用户想要使用RS232接口的传感器与云平台通讯，则用户须选择”RS232与网络数据流开关“ 为 ”ENABLE“。对于不实用的数据流，用户须选择”DISABLE“。",
-               items6);
+            flowPage:
+            string[] flowButtons = new string[2] { "上一步", "下一步" };
+            A600_CAT1_04_debugger.form_switch flowForm = new A600_CAT1_04_debugger.form_switch("DHCP选项", "    用户根据自己使用的设备接口来选择对应的端口A到端口B的数据流开关,例如用户想要使用外部LORA模块与RS485接口的PLC通讯，用户须选择“RS485与LORA数据流开关“ 为 ”ENABLE“。如果用户想要使用RS232接口的传感器与云平台通讯，则用户须选择”RS232与网络数据流开关“ 为 ”ENABLE“。对于不实用的数据流，用户须选择”DISABLE“。",
+               flowButtons);
 
-            string[] items00 = new string[] { "RS232与LORA数据流开关\nDISABLE\nENABLE\n",
+            string[] flowFields = new string[] { "RS232与LORA数据流开关\nDISABLE\nENABLE\n",
                 "RS485与LORA数据流开关\nDISABLE\nENABLE\n", 
                 "RS232与网络数据流开关\nDISABLE\nENABLE\n",
                 "RS485与网络数据流开关\nDISABLE\nENABLE\n",
                 "LORA与网络数据流开关\nDISABLE\nENABLE\n"
             };
-            A600_CAT1_04_debugger.CtlType[] items11 = new A600_CAT1_04_debugger.CtlType[5] { A600_CAT1_04_debugger.CtlType.ctltype_comb, A600_CAT1_04_debugger.CtlType.ctltype_comb, A600_CAT1_04_debugger.CtlType.ctltype_comb, A600_CAT1_04_debugger.CtlType.ctltype_comb, A600_CAT1_04_debugger.CtlType.ctltype_comb };
-            string[] items22 = new string[] { btAliyunguide_paras.uart1_lora, btAliyunguide_paras.uart2_lora, btAliyunguide_paras.uart1_net, btAliyunguide_paras.uart2_net, btAliyunguide_paras.net_lora };
+            A600_CAT1_04_debugger.CtlType[] flowKinds = new A600_CAT1_04_debugger.CtlType[5] { A600_CAT1_04_debugger.CtlType.ctltype_comb, A600_CAT1_04_debugger.CtlType.ctltype_comb, A600_CAT1_04_debugger.CtlType.ctltype_comb, A600_CAT1_04_debugger.CtlType.ctltype_comb, A600_CAT1_04_debugger.CtlType.ctltype_comb };
+            string[] flowValues = new string[] { btAliyunguide_paras.uart1_lora, btAliyunguide_paras.uart2_lora, btAliyunguide_paras.uart1_net, btAliyunguide_paras.uart2_net, btAliyunguide_paras.net_lora };
 
            
 
-            string[] ss111 = c.ShowDialog(items00, items11, items22);
-            if (ss111[0] == "")
+            string[] flowRet = flowForm.ShowDialog(flowFields, flowKinds, flowValues);
+            if (flowRet[0] == "")
                 return;
-            if (ss111[0] == "上一步")
+            if (flowRet[0] == "上一步")
             {
-                goto reStart;
+                goto dhcpPage;
             }else
             {
-                btAliyunguide_paras.uart1_lora = ss111[1];
-                btAliyunguide_paras.uart2_lora = ss111[2];
-                btAliyunguide_paras.uart1_net = ss111[3];
-                btAliyunguide_paras.uart2_net = ss111[4];
-                btAliyunguide_paras.net_lora = ss111[5];
+                btAliyunguide_paras.uart1_lora = flowRet[1];
+                btAliyunguide_paras.uart2_lora = flowRet[2];
+                btAliyunguide_paras.uart1_net = flowRet[3];
+                btAliyunguide_paras.uart2_net = flowRet[4];
+                btAliyunguide_paras.net_lora = flowRet[5];
             }
 
-           int UARTENABLE = 0;
+           int portPageSkipped = 0;
 
 
             if ((btAliyunguide_paras.uart1_net == "DISABLE") && (btAliyunguide_paras.net_lora == "DISABLE") && (btAliyunguide_paras.uart2_net == "DISABLE"))
             {
                 messagebox_show("未打开与网络相关的数据流！ 故无法与云平台实现连接！");
-                goto SKIP;
+                goto flowPage;
             }
             
 
             if ((btAliyunguide_paras.uart1_lora == "DISABLE") && (btAliyunguide_paras.uart1_net == "DISABLE") && (btAliyunguide_paras.uart2_lora == "DISABLE") && (btAliyunguide_paras.uart2_net == "DISABLE") && (btAliyunguide_paras.net_lora == "DISABLE"))
             {
                 messagebox_show("用户至少选择一个数据流，否则将无法通讯！");
-                goto SKIP;
+                goto flowPage;
             }
 
 
             if ((btAliyunguide_paras.uart2_lora == "ENABLE" || btAliyunguide_paras.uart2_net == "ENABLE") && (btAliyunguide_paras.uart1_lora == "DISABLE" && btAliyunguide_paras.uart1_net == "DISABLE"))
             {
                 btAliyunguide_paras.cfg_ch = 1;
-                UARTENABLE = 1;
-                goto SKIP111;
+                portPageSkipped = 1;
+                goto uartPage;
             }
 
 
             if ((btAliyunguide_paras.uart1_lora == "ENABLE" || btAliyunguide_paras.uart1_net == "ENABLE") && (btAliyunguide_paras.uart2_lora == "DISABLE" && btAliyunguide_paras.uart2_net == "DISABLE"))
             {
                 btAliyunguide_paras.cfg_ch = 0;
-                UARTENABLE = 1;
-                goto SKIP111;
+                portPageSkipped = 1;
+                goto uartPage;
             }
 
 
             if ((btAliyunguide_paras.uart1_lora == "DISABLE") && (btAliyunguide_paras.uart1_net == "DISABLE") && (btAliyunguide_paras.uart2_lora == "DISABLE") && (btAliyunguide_paras.uart2_net == "DISABLE"))
             {
                 btAliyunguide_paras.cfg_ch = 2;
-                UARTENABLE = 1;
-                goto SKIP1;
+                portPageSkipped = 1;
+                goto devicePage;
             }
 
 
-            UARTENABLE = 0;
+            portPageSkipped = 0;
 
-            SKIP222:
-            A600_CAT1_04_debugger.form_switch aa = new A600_CAT1_04_debugger.form_switch("选择通讯端口", 
+            portPage:
+            A600_CAT1_04_debugger.form_switch portForm = new A600_CAT1_04_debugger.form_switch("选择通讯端口", 
                 "    用户需要指定用于通讯的数据通道，例如，用户设备使用的是RS485接口的串口与电台相连接，则选择RS485作为通讯数据通道。\r\n    若用户同时使用RS232和RS485与平台相连，则用户需要在向导结束后，点击串口选项卡配置另一个串口相关参数！", new string[3] { "上一步", "RS232", "RS485"});
 
-            fanhui = aa.ShowDialog();
-            if (fanhui == "")
+            portChoice = portForm.ShowDialog();
+            if (portChoice == "")
                 return;
-            if (fanhui == "上一步")
+            if (portChoice == "上一步")
             {
-                goto SKIP;
+                goto flowPage;
             }
 
-            if (fanhui == "RS232") btAliyunguide_paras.cfg_ch = 0;
-            if (fanhui == "RS485") btAliyunguide_paras.cfg_ch = 1;
+            if (portChoice == "RS232") btAliyunguide_paras.cfg_ch = 0;
+            if (portChoice == "RS485") btAliyunguide_paras.cfg_ch = 1;
 
-            SKIP111:
-            string[] items5 = new string[2] { "上一步", "下一步" };
-            A600_CAT1_04_debugger.form_switch b = new A600_CAT1_04_debugger.form_switch("串口参数", "    下面这些串口参数需要和用户设备保持一致才能保证通讯正常，用户必须查阅自己的设备串口参数后输入！",
-                  items5);
+            uartPage:
+            string[] uartButtons = new string[2] { "上一步", "下一步" };
+            A600_CAT1_04_debugger.form_switch uartForm = new A600_CAT1_04_debugger.form_switch("串口参数", "    下面这些串口参数需要和用户设备保持一致才能保证通讯正常，用户必须查阅自己的设备串口参数后输入！",
+                  uartButtons);
 
-            string[] items4 = new string[] { "波特率\n115200\n2400\n4800\n9600\n14400\n19200\n28800\n38400\n57600\n128000\n230400\n",
+            string[] uartFields = new string[] { "波特率\n115200\n2400\n4800\n9600\n14400\n19200\n28800\n38400\n57600\n128000\n230400\n",
                 "数据位\n8\n", 
                 "停止位\n1\n2\n", 
                 "校验位\n无校验\n奇校验\n偶校验\nMARK\nSPACE\n",
             "打包长度(单包最大长度bytes)\n","打包时间(超时时间ms)\n"};
-            A600_CAT1_04_debugger.CtlType[] items41 = new A600_CAT1_04_debugger.CtlType[6] { 
+            A600_CAT1_04_debugger.CtlType[] uartKinds = new A600_CAT1_04_debugger.CtlType[6] { 
                 A600_CAT1_04_debugger.CtlType.ctltype_comb, 
                 A600_CAT1_04_debugger.CtlType.ctltype_comb, 
                 A600_CAT1_04_debugger.CtlType.ctltype_comb, 
@@ -181,99 +179,99 @@ namespace A600_4G_01_debugger
                 A600_CAT1_04_debugger.CtlType.ctltype_text
             };
            
-            string[] items42 = new string[] { btAliyunguide_paras.baud, btAliyunguide_paras.databits, btAliyunguide_paras.stopbits, btAliyunguide_paras.paritybits ,btAliyunguide_paras.paklen, btAliyunguide_paras.paktim };
-            string[] ss1 = b.ShowDialog(items4, items41, items42);
+            string[] uartValues = new string[] { btAliyunguide_paras.baud, btAliyunguide_paras.databits, btAliyunguide_paras.stopbits, btAliyunguide_paras.paritybits ,btAliyunguide_paras.paklen, btAliyunguide_paras.paktim };
+            string[] uartRet = uartForm.ShowDialog(uartFields, uartKinds, uartValues);
 
-            if (ss1[0] == "")
+            if (uartRet[0] == "")
                 return;
 
-            if (ss1[0] == "上一步")
+            if (uartRet[0] == "上一步")
             {
-                if (UARTENABLE == 1) goto SKIP;
+                if (portPageSkipped == 1) goto flowPage;
 
-                goto SKIP222;
+                goto portPage;
             }
             else
             {
-                btAliyunguide_paras.baud = ss1[1];
-                btAliyunguide_paras.databits = ss1[2];
-                btAliyunguide_paras.stopbits = ss1[3];
-                btAliyunguide_paras.paritybits = ss1[4];
-                btAliyunguide_paras.paklen = ss1[5];
-                btAliyunguide_paras.paktim = ss1[6];
+                btAliyunguide_paras.baud = uartRet[1];
+                btAliyunguide_paras.databits = uartRet[2];
+                btAliyunguide_paras.stopbits = uartRet[3];
+                btAliyunguide_paras.paritybits = uartRet[4];
+                btAliyunguide_paras.paklen = uartRet[5];
+                btAliyunguide_paras.paktim = uartRet[6];
             }
 
 
-            SKIP1:
+            devicePage:
 
-            string[] items66 = new string[2] { "上一步", "下一步" };
-            A600_CAT1_04_debugger.form_switch a11 = new A600_CAT1_04_debugger.form_switch("阿里云产品设备信息", "    添加阿里云产品设备信息。\r\n    用户需要将数据通道与指定的阿里云设备进行绑定，从而实现云平台与当前数据通道所对应的串口进行数据交换。\r\n    其中productKey，deviceName，deviceSecret可在设备详情页查阅。",
-               items66);
+            string[] deviceButtons = new string[2] { "上一步", "下一步" };
+            A600_CAT1_04_debugger.form_switch deviceForm = new A600_CAT1_04_debugger.form_switch("阿里云产品设备信息", "    添加阿里云产品设备信息。\r\n    用户需要将数据通道与指定的阿里云设备进行绑定，从而实现云平台与当前数据通道所对应的串口进行数据交换。\r\n    其中productKey，deviceName，deviceSecret可在设备详情页查阅。",
+               deviceButtons);
 
-            string[] items44 = new string[] { "productKey\n", "deviceName\n", "deviceSecret\n" };
-            A600_CAT1_04_debugger.CtlType[] items411 = new A600_CAT1_04_debugger.CtlType[3] { 
+            string[] deviceFields = new string[] { "productKey\n", "deviceName\n", "deviceSecret\n" };
+            A600_CAT1_04_debugger.CtlType[] deviceKinds = new A600_CAT1_04_debugger.CtlType[3] { 
                 A600_CAT1_04_debugger.CtlType.ctltype_text,
                 A600_CAT1_04_debugger.CtlType.ctltype_text, 
                 A600_CAT1_04_debugger.CtlType.ctltype_text
             };
 
-            string[] items421 = new string[] { btAliyunguide_paras.user_name, btAliyunguide_paras.dev_num, btAliyunguide_paras.dev_key};
-            string[] ss11 = a11.ShowDialog(items44, items411, items421);
+            string[] deviceValues = new string[] { btAliyunguide_paras.user_name, btAliyunguide_paras.dev_num, btAliyunguide_paras.dev_key};
+            string[] deviceRet = deviceForm.ShowDialog(deviceFields, deviceKinds, deviceValues);
 
-            if (ss11[0] == "")
+            if (deviceRet[0] == "")
                 return;
 
-            if (ss11[0] == "上一步")
+            if (deviceRet[0] == "上一步")
             {
-                if (btAliyunguide_paras.cfg_ch == 2) goto SKIP;   //只有跳过了串口参数页时回到数据流页
-                goto SKIP111;
+                if (btAliyunguide_paras.cfg_ch == 2) goto flowPage;   //只有跳过了串口参数页时回到数据流页
+                goto uartPage;
 
 
             }
             else
             {
-                btAliyunguide_paras.user_name = ss11[1];
-                btAliyunguide_paras.dev_num = ss11[2];
-                btAliyunguide_paras.dev_key = ss11[3];
+                btAliyunguide_paras.user_name = deviceRet[1];
+                btAliyunguide_paras.dev_num = deviceRet[2];
+                btAliyunguide_paras.dev_key = deviceRet[3];
             }
 
 
-            string[] items666 = new string[2] { "上一步", "下一步" };
-            A600_CAT1_04_debugger.form_switch a111 = new A600_CAT1_04_debugger.form_switch("指定阿里云设备订阅和发布", "    设置数据来源和去向。\r\n    用户需要指定接收哪个订阅的主题发过来的消息，以及将串口收到的数据发送给哪个主题。",
-               items666);
+            string[] topicButtons = new string[2] { "上一步", "下一步" };
+            A600_CAT1_04_debugger.form_switch topicForm = new A600_CAT1_04_debugger.form_switch("指定阿里云设备订阅和发布", "    设置数据来源和去向。\r\n    用户需要指定接收哪个订阅的主题发过来的消息，以及将串口收到的数据发送给哪个主题。",
+               topicButtons);
 
-            string[] items45 = new string[] { "订阅\n", "发布\n" };
-            A600_CAT1_04_debugger.CtlType[] items451 = new A600_CAT1_04_debugger.CtlType[2] { 
+            string[] topicFields = new string[] { "订阅\n", "发布\n" };
+            A600_CAT1_04_debugger.CtlType[] topicKinds = new A600_CAT1_04_debugger.CtlType[2] { 
                 A600_CAT1_04_debugger.CtlType.ctltype_text,
                 A600_CAT1_04_debugger.CtlType.ctltype_text 
             };
 
-            string[] items461 = new string[] { btAliyunguide_paras.sub, btAliyunguide_paras.pub};
-            string[] ss4 = a111.ShowDialog(items45, items451, items461);
+            string[] topicValues = new string[] { btAliyunguide_paras.sub, btAliyunguide_paras.pub};
+            string[] topicRet = topicForm.ShowDialog(topicFields, topicKinds, topicValues);
 
-            if (ss4[0] == "")
+            if (topicRet[0] == "")
                 return;
-            if (ss4[0] == "上一步")
+            if (topicRet[0] == "上一步")
             {
-                goto SKIP1;
+                goto devicePage;
             }
             else
             {
-                btAliyunguide_paras.sub = ss4[1];
-                btAliyunguide_paras.pub = ss4[2];
+                btAliyunguide_paras.sub = topicRet[1];
+                btAliyunguide_paras.pub = topicRet[2];
             }
 
             Thread conf_th = new Thread(() =>
             {
 
-                int ss_1 = Aliyunguid_SetMqttParas(btAliyunguide_paras);
+                int errcode = Aliyunguid_SetMqttParas(btAliyunguide_paras);
 
                
 
-                if (ss_1 != 0)
+                if (errcode != 0)
                 {
-                    if (ss_1 < 0) MessageBox.Show("配置超时，错误代码：" + ss_1);
-                    if (ss_1 > 0) MessageBox.Show("配置失败，错误代码：" + ss_1);
+                    if (errcode < 0) MessageBox.Show("配置超时，错误代码：" + errcode);
+                    if (errcode > 0) MessageBox.Show("配置失败，错误代码：" + errcode);
                 }
                 else
                 {
@@ -295,7 +293,7 @@ namespace A600_4G_01_debugger
         private int Aliyunguid_SetMqttParas(Aliyunguidemqtt_cfg_paras args)     //将当前页参数设置到模块
         {
           
-            uartTxString(string.Format("AT+UTWKMODE=MQALI\r\n"));
+            uartTxString("AT+UTWKMODE=MQALI\r\n");
             string tmp_str = uartRxLine(new string[2] { "OK", "ERROR" }, 2000);
 
             //判断指令返回参数
@@ -364,7 +362,7 @@ namespace A600_4G_01_debugger
                 return 6;
             }
 
-            uartTxString(string.Format("AT+MQTTOPT=60,FALSE\r\n"));
+            uartTxString("AT+MQTTOPT=60,FALSE\r\n");
             tmp_str = uartRxLine(new string[2] { "OK", "ERROR" }, 2000);
 
             //判断指令返回参数
@@ -407,7 +405,7 @@ namespace A600_4G_01_debugger
 
             if (args.dhcp == "DISABLE")
             {
-                uartTxString(string.Format("AT+NETSTATICIP=" + args.staticip.Replace(".", ",") + "\r\n"));
+                uartTxString("AT+NETSTATICIP=" + args.staticip.Replace(".", ",") + "\r\n");
                 tmp_str = uartRxLine(new string[2] { "OK", "ERROR" }, 2000);
                 //判断指令返回参数
                 if (tmp_str == null) return -1;
@@ -416,7 +414,7 @@ namespace A600_4G_01_debugger
                     return 12;
                 }
 
-                uartTxString(string.Format("AT+NETSTATICGW=" + args.staticgw.Replace(".", ",") + "\r\n"));
+                uartTxString("AT+NETSTATICGW=" + args.staticgw.Replace(".", ",") + "\r\n");
                 tmp_str = uartRxLine(new string[2] { "OK", "ERROR" }, 2000);
                 //判断指令返回参数
                 if (tmp_str == null) return -1;
@@ -425,7 +423,7 @@ namespace A600_4G_01_debugger
                     return 13;
                 }
 
-                uartTxString(string.Format("AT+NETSTATICMSK=" + args.staticmsk.Replace(".", ",") + "\r\n"));
+                uartTxString("AT+NETSTATICMSK=" + args.staticmsk.Replace(".", ",") + "\r\n");
                 tmp_str = uartRxLine(new string[2] { "OK", "ERROR" }, 2000);
                 //判断指令返回参数
                 if (tmp_str == null) return -1;
@@ -434,7 +432,7 @@ namespace A600_4G_01_debugger
                     return 14;
                 }
 
-                uartTxString(string.Format("AT+NETSTATICDNS=" + args.staticdns.Replace(".", ",") + "\r\n"));
+                uartTxString("AT+NETSTATICDNS=" + args.staticdns.Replace(".", ",") + "\r\n");
                 tmp_str = uartRxLine(new string[2] { "OK", "ERROR" }, 2000);
                 //判断指令返回参数
                 if (tmp_str == null) return -1;

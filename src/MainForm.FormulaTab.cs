@@ -128,8 +128,7 @@ namespace A600_4G_01_debugger
                     }
                     else
                     {
-                        string strtmp = "+UART1FORMULA:";
-                        int idx1 = res.IndexOf(strtmp);
+                        int idx1 = res.IndexOf("+UART1FORMULA:");
                         if (idx1 == 0)
                         {
                             fmla = res.Substring(idx1 + $"+UART1FORMULA:{i}".Length);
@@ -1115,7 +1114,7 @@ namespace A600_4G_01_debugger
             stateform.bfclose_cb = () => App.AppThreadKill(ref th);
             th.Start();
             stateform.ShowDialog();
-            messagebox_show($"{(finish_f == 0 ? "已成功进入配置模式" : "尝试进入配置模式失败")}");
+            messagebox_show(finish_f == 0 ? "已成功进入配置模式" : "尝试进入配置模式失败");
             return finish_f;
         }
         private void btzyguidetcp_Click(object sender, EventArgs e)
@@ -1125,18 +1124,18 @@ namespace A600_4G_01_debugger
 
 
             string nexbtn = "";
-            int isLoraUsed = 0;
+            int portPageSkipped = 0;
             {
-            back_en0_14:
+            dhcpPage:
                 {
                     string title = "DHCP选项";
                     string window_string = "    用户可选择本地IP地址获取方式。\r\n    如果选择\"ENABLE\"，系统会通过局域网内的网关或DHCP服务器获取IP地址，网关或DHCP服务器通常是路由器。\r\n   如果选择\"DISABLE\"，系统将使用设定的固定IP地址。";
-                    string[] ian = new string[]
+                    string[] buttons = new string[]
                     {
                                          "取消",
                                          "下一步"
                     };
-                    var winform = new A600_CAT1_04_debugger.form_switch(title, window_string, ian);
+                    var winform = new A600_CAT1_04_debugger.form_switch(title, window_string, buttons);
 
                     string[] ctlstring = new string[]
                     {
@@ -1186,7 +1185,7 @@ namespace A600_4G_01_debugger
                             catch
                             {
                                 messagebox_show("静态IP地址，格式错误");
-                                goto back_en0_34;
+                                goto flowPage;
                             }
                             try
                             {
@@ -1195,7 +1194,7 @@ namespace A600_4G_01_debugger
                             catch
                             {
                                 messagebox_show("静态网关地址，格式错误");
-                                goto back_en0_34;
+                                goto flowPage;
                             }
                             try
                             {
@@ -1204,7 +1203,7 @@ namespace A600_4G_01_debugger
                             catch
                             {
                                 messagebox_show("静态子网掩码，格式错误");
-                                goto back_en0_34;
+                                goto flowPage;
                             }
 
                             try
@@ -1224,19 +1223,19 @@ namespace A600_4G_01_debugger
                         }
                     }
                 }
-            back_en0_34:
+            flowPage:
                 {
                     string title = "DHCP选项";
                     string window_string = "    用户根据自己使用的设备接口来选择对应的端口A到端口B的数据流开关,"
                                             + "例如用户想要使用外部LORA模块与RS485接口的PLC通讯，用户须选择“RS485与LORA数据流开关“ 为 ”ENABLE“。"
                                             + "如果用户想要使用RS232接口的传感器与云平台通讯，则用户须选择”RS232与网络数据流开关“ 为 ”ENABLE“。"
                                             + "对于不实用的数据流，用户须选择”DISABLE“。";
-                    string[] ian = new string[]
+                    string[] buttons = new string[]
                     {
                         "上一步",
                         "下一步"
                     };
-                    var winform = new A600_CAT1_04_debugger.form_switch(title, window_string, ian);
+                    var winform = new A600_CAT1_04_debugger.form_switch(title, window_string, buttons);
 
                     string[] ctlstring = new string[]
                     {
@@ -1271,7 +1270,7 @@ namespace A600_4G_01_debugger
                     }
                     else if (retstr[0] == "上一步")
                     {
-                        goto back_en0_14;
+                        goto dhcpPage;
                     }
                     else
                     {
@@ -1280,13 +1279,13 @@ namespace A600_4G_01_debugger
                         zyguidetcp_paras.uart1_net = retstr[3];
                         zyguidetcp_paras.uart2_net = retstr[4];
                         zyguidetcp_paras.net_lora = retstr[5];
-                        isLoraUsed = 0;
+                        portPageSkipped = 0;
 
                         if (zyguidetcp_paras.uart1_net == "DISABLE" && zyguidetcp_paras.net_lora == "DISABLE"
                             && zyguidetcp_paras.uart2_net == "DISABLE")
                         {
                             messagebox_show("未打开与网络相关的数据流！ 故无法与云平台实现连接！");
-                            goto back_en0_34;
+                            goto flowPage;
                         }
 
                         if (zyguidetcp_paras.uart1_lora == "DISABLE" && zyguidetcp_paras.uart1_net == "DISABLE"
@@ -1294,7 +1293,7 @@ namespace A600_4G_01_debugger
                             && zyguidetcp_paras.net_lora == "DISABLE")
                         {
                             messagebox_show("用户至少选择一个数据流，否则将无法通讯！");
-                            goto back_en0_34;
+                            goto flowPage;
                         }
 
                         if ((zyguidetcp_paras.uart2_lora == "ENABLE" || zyguidetcp_paras.uart2_net == "ENABLE")
@@ -1302,8 +1301,8 @@ namespace A600_4G_01_debugger
                         {
                             //需要配置uart2串口参数
                             zyguidetcp_paras.cfg_ch = 1;
-                            isLoraUsed = 1;
-                            goto back_en0_55;
+                            portPageSkipped = 1;
+                            goto uartPage;
                         }
 
                         if ((zyguidetcp_paras.uart1_lora == "ENABLE" || zyguidetcp_paras.uart1_net == "ENABLE")
@@ -1311,8 +1310,8 @@ namespace A600_4G_01_debugger
                         {
                             //需要配置uart1串口参数
                             zyguidetcp_paras.cfg_ch = 0;
-                            isLoraUsed = 1;
-                            goto back_en0_55;
+                            portPageSkipped = 1;
+                            goto uartPage;
                         }
 
                         if (zyguidetcp_paras.uart1_lora == "DISABLE" && zyguidetcp_paras.uart1_net == "DISABLE"
@@ -1320,34 +1319,34 @@ namespace A600_4G_01_debugger
                         {
                             //需要配置uart1、uart2串口参数
                             zyguidetcp_paras.cfg_ch = 2;
-                            isLoraUsed = 1;
-                            goto back_en0_74;
+                            portPageSkipped = 1;
+                            goto devicePage;
                         }
-                        isLoraUsed = 0;  //不使用loar，不须配置LORA组网参数
+                        portPageSkipped = 0;
                     }
                 }
 
             //选择串口
-            back_en0_54:
+            portPage:
                 {
                     string title = "选择通讯端口";
                     string window_string = "    用户需要指定用于通讯的数据通道，例如，用户设备使用的是RS485接口的串口与电台相连接，则选择RS485作为通讯数据通道。\r\n"
                                            + "    若用户同时使用RS232和RS485与平台相连，则用户需要在向导结束后，点击串口选项卡配置另一个串口相关参数！";
-                    string[] ian1 = new string[]
+                    string[] buttons = new string[]
                     {
                                         "上一步",
                                           "RS232",
                                           "RS485"
                     };
-                    var winform1 = new A600_CAT1_04_debugger.form_switch(title, window_string, ian1);
-                    nexbtn = winform1.ShowDialog();
+                    var winform = new A600_CAT1_04_debugger.form_switch(title, window_string, buttons);
+                    nexbtn = winform.ShowDialog();
                     if (nexbtn == "")
                     {
                         return;
                     }
                     else if (nexbtn == "上一步")
                     {
-                        goto back_en0_34;
+                        goto flowPage;
                     }
                     else
                     {
@@ -1356,16 +1355,16 @@ namespace A600_4G_01_debugger
                     }
                 }
             //配置串口参数
-            back_en0_55:
+            uartPage:
                 {
                     string title = "串口参数";
                     string window_string = "    下面这些串口参数需要和用户设备保持一致才能保证通讯正常，用户必须查阅自己的设备串口参数后输入！";
-                    string[] ian1 = new string[]
+                    string[] buttons = new string[]
                     {
                                "上一步",
                                    "下一步"
                     };
-                    var winform1 = new A600_CAT1_04_debugger.form_switch(title, window_string, ian1);
+                    var winform = new A600_CAT1_04_debugger.form_switch(title, window_string, buttons);
 
                     string[] ctlstring = new string[]
                     {
@@ -1381,7 +1380,7 @@ namespace A600_4G_01_debugger
                     ctltyp[1] = CtlType.ctltype_comb;
                     ctltyp[2] = CtlType.ctltype_comb;
                     ctltyp[3] = CtlType.ctltype_comb;
-                    string[] retstr = winform1.ShowDialog(ctlstring,
+                    string[] retstr = winform.ShowDialog(ctlstring,
                                                                                                                         ctltyp,
                                                                                                                         new string[]    //初始化后的值
                                                                                                                         {
@@ -1400,10 +1399,10 @@ namespace A600_4G_01_debugger
                     }
                     else if (retstr[0] == "上一步")
                     {
-                        if (isLoraUsed == 1)
-                            goto back_en0_34;
+                        if (portPageSkipped == 1)
+                            goto flowPage;
                         else
-                            goto back_en0_54;
+                            goto portPage;
                     }
                     else
                     {
@@ -1417,17 +1416,17 @@ namespace A600_4G_01_debugger
                 }
 
             //配置平台设备信息
-            back_en0_74:
+            devicePage:
                 {
                     string title = "平台设备信息";
                     string window_string = "    添加泽耀云设备信息。\r\n"
                                             + "    用户需要将数据通道与指定的泽耀云设备进行绑定，从而实现云平台与当前数据通道所对应的串口进行数据交换。";
-                    string[] ian1 = new string[]
+                    string[] buttons = new string[]
                     {
                                         "上一步",
                                           "下一步"
                     };
-                    var winform1 = new A600_CAT1_04_debugger.form_switch(title, window_string, ian1);
+                    var winform = new A600_CAT1_04_debugger.form_switch(title, window_string, buttons);
 
                     string[] ctlstring = new string[]
                     {
@@ -1436,7 +1435,7 @@ namespace A600_4G_01_debugger
                                         "设备密码\n",  //判别条件的长字符串每一行获取
                     };
                     CtlType[] ctltyp = new CtlType[3];
-                    string[] retstr = winform1.ShowDialog(ctlstring,
+                    string[] retstr = winform.ShowDialog(ctlstring,
                                             ctltyp,
                                             new string[]    //初始化后的值
                                             {
@@ -1453,9 +1452,9 @@ namespace A600_4G_01_debugger
                     else if (retstr[0] == "上一步")
                     {
                         if (zyguidetcp_paras.cfg_ch == 2)   //只有跳过了串口参数页时回到数据流页
-                            goto back_en0_34;
+                            goto flowPage;
                         else
-                            goto back_en0_55;
+                            goto uartPage;
                     }
                     else
                     {
@@ -1469,25 +1468,25 @@ namespace A600_4G_01_debugger
                 {
                     string title = "打开心跳包";
                     string window_string = "    用户若在云平台打开了心跳包，则此处点击开启按钮，否则点击关闭按钮！";
-                    string[] ian1 = new string[]
+                    string[] buttons = new string[]
                     {
                                       "上一步",
                                       "开启",
                                       "关闭"
                     };
-                    var winform1 = new A600_CAT1_04_debugger.form_switch(title, window_string, ian1);
-                    nexbtn = winform1.ShowDialog();
+                    var winform = new A600_CAT1_04_debugger.form_switch(title, window_string, buttons);
+                    nexbtn = winform.ShowDialog();
                     if (nexbtn == "")
                     {
                         return;
                     }
                     else if (nexbtn == "上一步")
                     {
-                        goto back_en0_74;
+                        goto devicePage;
                     }
                     else
                     {
-                        if ((nexbtn == "开启") == true)
+                        if (nexbtn == "开启")
                             zyguidetcp_paras.heart_en = true;       //选择了[是]
                         else
                             zyguidetcp_paras.heart_en = false;

@@ -81,7 +81,7 @@ namespace A600_4G_01_debugger
                 return 6;
             }
             //配置HTP心跳包参数
-            uartTxString("AT+ETHCH1" + ((args.heart_en == true) ? "HTP=30,0D0A\r\n" : "HTP=0,\r\n"));
+            uartTxString("AT+ETHCH1" + (args.heart_en ? "HTP=30,0D0A\r\n" : "HTP=0,\r\n"));
             str = uartRxLine(new string[] { "OK", "ERROR" }, 2000);
             if (str == null) return -7;
             if (str.IndexOf("OK") < 0)
@@ -178,7 +178,7 @@ namespace A600_4G_01_debugger
         {
             if (intoCmdModeCheck() != 0) return;
             string port = "";
-            int nacitonflag = 0;
+            int portPageSkipped = 0;
             string[] str;
             bool finished = false;
             //菜单项1 
@@ -228,7 +228,7 @@ namespace A600_4G_01_debugger
                     zyguidemqtt_paras.uart1_net = str[3];
                     zyguidemqtt_paras.uart2_net = str[4];
                     zyguidemqtt_paras.net_lora = str[5];
-                    nacitonflag = 0;
+                    portPageSkipped = 0;
                     int step = -1;//0:选择通讯端口 1:串口参数 2:平台设备信息 3:完成
                     if (zyguidemqtt_paras.uart1_net == "DISABLE" && zyguidemqtt_paras.net_lora == "DISABLE" && zyguidemqtt_paras.uart2_net == "DISABLE")//没有选择连接网络数据流
                         messagebox_show("未打开与网络相关的数据流！ 故无法与云平台实现连接！");
@@ -239,25 +239,25 @@ namespace A600_4G_01_debugger
                     else if ((zyguidemqtt_paras.uart2_lora == "ENABLE" || zyguidemqtt_paras.uart2_net == "ENABLE") && (zyguidemqtt_paras.uart1_lora == "DISABLE" && zyguidemqtt_paras.uart1_net == "DISABLE"))
                     {//只连接了端口B到lora或者到网络的数据透传功能
                         zyguidemqtt_paras.cfg_ch = 1;
-                        nacitonflag = 1;//不用选择端口
+                        portPageSkipped = 1;//不用选择端口
                         step = 1; //直接选择波特率界面
                     }
 
                     else if ((zyguidemqtt_paras.uart1_lora == "ENABLE" || zyguidemqtt_paras.uart1_net == "ENABLE") && (zyguidemqtt_paras.uart2_lora == "DISABLE" && zyguidemqtt_paras.uart2_net == "DISABLE"))
                     {//只连接了端口A到lora或者到网络的数据透传功能
                         zyguidemqtt_paras.cfg_ch = 0;
-                        nacitonflag = 1;//不用选择端口
+                        portPageSkipped = 1;//不用选择端口
                         step = 1; //直接选择波特率界面
                     }
                     else if (zyguidemqtt_paras.uart1_lora == "DISABLE" && zyguidemqtt_paras.uart1_net == "DISABLE" && (zyguidemqtt_paras.uart2_lora == "DISABLE" && zyguidemqtt_paras.uart2_net == "DISABLE"))
                     {//没有连接任何端口的数据透传
                         zyguidemqtt_paras.cfg_ch = 2;
-                        nacitonflag = 1;
+                        portPageSkipped = 1;
                         step = 2;//去配置账户相关参数
                     }
                     else
                     {
-                        nacitonflag = 0;
+                        portPageSkipped = 0;
                         step = 0;
                     }
 
@@ -291,7 +291,7 @@ namespace A600_4G_01_debugger
                             if (str[0] == "") return;
                             if (str[0] == "上一步")
                             {
-                                step = (nacitonflag == 1) ? -1 : 0;
+                                step = (portPageSkipped == 1) ? -1 : 0;
                                 continue;
                             }
 

@@ -47,21 +47,20 @@ namespace A600_4G_01_debugger
         private void btOneNetguide_Click(object sender, EventArgs e)
         {
             // Any result other than 0 (config mode entered) ends the wizard before any page is shown.
-            int into_cmd_cnt = intoCmdModeCheck();
-            if (into_cmd_cnt != 0) return;
+            if (intoCmdModeCheck() != 0) return;
 
             string portstr = "";
             string[] retstr;
-            Loop:
+            dhcpPage:
            
 
-            string[] da_one;
-            form_switch fs_one;
-            da_one = new string[2] { "取消", "下一步" };
-            fs_one = new form_switch("DHCP选项", "    用户可选择本地IP地址获取方式。\r\n    如果选择\"ENABLE\"，系统会通过局域网内的网关或DHCP服务器获取IP地址，" +
+            string[] dhcpButtons;
+            form_switch dhcpForm;
+            dhcpButtons = new string[2] { "取消", "下一步" };
+            dhcpForm = new form_switch("DHCP选项", "    用户可选择本地IP地址获取方式。\r\n    如果选择\"ENABLE\"，系统会通过局域网内的网关或DHCP服务器获取IP地址，" +
                     "网关或DHCP服务器通常是路由器。\r\n" +
                 "   如果选择\"DISABLE\"，系统将使用设定的固定IP地址。"
-                , da_one);
+                , dhcpButtons);
             // In each entry the first line is the field label. Entries whose ctstate slot is
             // ctltype_comb also list their choices, one per line, after the label.
             string[] constr_onenetguid_dhcp = new string[]
@@ -78,7 +77,7 @@ namespace A600_4G_01_debugger
             // retstr[0] holds the text of the pressed button and retstr[1..] hold the field values
             // in the order of constr_onenetguid_dhcp. That is why the IP fields are read from
             // retstr[2] to retstr[5].
-            retstr = fs_one.ShowDialog(constr_onenetguid_dhcp, ctstate, new string[] { btOneNetguide_paras.dhcp, btOneNetguide_paras.staticip, btOneNetguide_paras.staticgw, btOneNetguide_paras.staticmsk, btOneNetguide_paras.staticdns });
+            retstr = dhcpForm.ShowDialog(constr_onenetguid_dhcp, ctstate, new string[] { btOneNetguide_paras.dhcp, btOneNetguide_paras.staticip, btOneNetguide_paras.staticgw, btOneNetguide_paras.staticmsk, btOneNetguide_paras.staticdns });
              // An empty button text ends the wizard without sending anything. Values stored from
              // earlier pages stay in the field.
              if (retstr[0] == "") return;
@@ -103,7 +102,7 @@ namespace A600_4G_01_debugger
                     // parsed before the failing one are already stored, and the failing one keeps
                     // its previous value.
                     messagebox_show("静态IP地址，格式错误");
-                    goto Loop1;
+                    goto flowPage;
                 }
                 try
                 {
@@ -112,7 +111,7 @@ namespace A600_4G_01_debugger
                 catch
                 {
                     messagebox_show("静态网关地址，格式错误");
-                    goto Loop1;
+                    goto flowPage;
                 }
                 try
                 {
@@ -121,7 +120,7 @@ namespace A600_4G_01_debugger
                 catch
                 {
                     messagebox_show("静态子网掩码，格式错误");
-                    goto Loop1;
+                    goto flowPage;
                 }
                 try
                 {
@@ -130,7 +129,7 @@ namespace A600_4G_01_debugger
                 catch
                 {
                     messagebox_show("静态DNS地址，格式错误");
-                    goto Loop1;
+                    goto flowPage;
                 }
             }
             else
@@ -140,15 +139,15 @@ namespace A600_4G_01_debugger
 
         // Target of the Back button on the serial-parameter and credential pages, and of every
         // validation failure on this page.
-        Loop1:
+        flowPage:
             //第一个窗口
-            string[] da_switch;
-            form_switch fs_switch;
-            da_switch = new string[2] { "上一步", "下一步" };
-            fs_switch = new form_switch("DHCP选项", "    用户根据自己使用的设备接口来选择对应的端口A到端口B的数据流开关,例如用户想要使用外部LORA模块与RS485接口的PLC通讯，" +
+            string[] flowButtons;
+            form_switch flowForm;
+            flowButtons = new string[2] { "上一步", "下一步" };
+            flowForm = new form_switch("DHCP选项", "    用户根据自己使用的设备接口来选择对应的端口A到端口B的数据流开关,例如用户想要使用外部LORA模块与RS485接口的PLC通讯，" +
                 "用户须选择“RS485与LORA数据流开关“ 为 ”ENABLE“。" +
                 "如果用户想要使用RS232接口的传感器与云平台通讯，则用户须选择”RS232与网络数据流开关“ 为 ”ENABLE“。" +
-                "对于不实用的数据流，用户须选择”DISABLE“。", da_switch);
+                "对于不实用的数据流，用户须选择”DISABLE“。", flowButtons);
             string[] constr_switch1 = new string[]
             {
                    "RS232与LORA数据流开关\nDISABLE\nENABLE\n",
@@ -162,11 +161,11 @@ namespace A600_4G_01_debugger
                };
             // retstr[1..5] follow the switch order RS232-LORA, RS485-LORA, RS232-network,
             // RS485-network, LORA-network, which is also the argument order of AT+UTFLOWSW.
-            retstr = fs_switch.ShowDialog(constr_switch1, ctstate, new string[] { btOneNetguide_paras.uart1_lora, btOneNetguide_paras.uart2_lora, btOneNetguide_paras.uart1_net, btOneNetguide_paras.uart2_net, btOneNetguide_paras.net_lora });
+            retstr = flowForm.ShowDialog(constr_switch1, ctstate, new string[] { btOneNetguide_paras.uart1_lora, btOneNetguide_paras.uart2_lora, btOneNetguide_paras.uart1_net, btOneNetguide_paras.uart2_net, btOneNetguide_paras.net_lora });
              if (retstr[0] == "") return;
             if (retstr[0] == "上一步")
             {
-                goto Loop;
+                goto dhcpPage;
             }
             btOneNetguide_paras.uart1_lora = retstr[1];
             btOneNetguide_paras.uart2_lora = retstr[2];
@@ -175,7 +174,7 @@ namespace A600_4G_01_debugger
             btOneNetguide_paras.net_lora = retstr[5];
             // Set to 1 when the port page is skipped, so that Back on the serial-parameter page
             // returns to this switch page instead of the port page.
-            int Jump_flg = 0;//是否直接跳转的标记
+            int portPageSkipped = 0;//是否直接跳转的标记
             //开关状态分析
             //1 判断是否和平台有通讯
             if ((btOneNetguide_paras.uart1_net == "DISABLE") && (btOneNetguide_paras.net_lora == "DISABLE")
@@ -184,7 +183,7 @@ namespace A600_4G_01_debugger
                 // At least one of the three network flows must be enabled, otherwise the page is
                 // shown again.
                 messagebox_show("未打开与网络相关的数据流！ 故无法与云平台实现连接！");
-                goto Loop1;
+                goto flowPage;
             }
 
             //2 判断是否选择了数据流
@@ -193,7 +192,7 @@ namespace A600_4G_01_debugger
                 (btOneNetguide_paras.net_lora == "DISABLE"))
             {
                 messagebox_show("用户至少选择一个数据流，否则将无法通讯！");
-                goto Loop1;
+                goto flowPage;
             }
             // cfg_ch selects the serial port to configure: 0 for RS232 (sent as AT+UART1), 1 for
             // RS485 (AT+UART2), and 2 when neither port carries a flow. For example, only
@@ -202,15 +201,15 @@ namespace A600_4G_01_debugger
                 ((btOneNetguide_paras.uart1_lora == "DISABLE") && (btOneNetguide_paras.uart1_net == "DISABLE")))
             {
                 btOneNetguide_paras.cfg_ch = 1;//此时配置串口2
-                Jump_flg = 1;//跳转标记
-                goto Loop3;
+                portPageSkipped = 1;//跳转标记
+                goto uartPage;
             }
             if ((btOneNetguide_paras.uart1_lora == "ENABLE" || btOneNetguide_paras.uart1_net == "ENABLE") &&
                 ((btOneNetguide_paras.uart2_lora == "DISABLE") && (btOneNetguide_paras.uart2_net == "DISABLE")))
             {
                 btOneNetguide_paras.cfg_ch = 0;//此时配置串口1
-                Jump_flg = 1;
-                goto Loop3;
+                portPageSkipped = 1;
+                goto uartPage;
             }
             // Neither serial port has a flow, so only LORA-network is on. Serial parameters are
             // skipped and the credential page follows.
@@ -218,36 +217,36 @@ namespace A600_4G_01_debugger
                 && (btOneNetguide_paras.uart2_lora == "DISABLE") && (btOneNetguide_paras.uart2_net == "DISABLE"))
             {
                 btOneNetguide_paras.cfg_ch = 2;
-                Jump_flg = 1;
-                goto Loop4;
+                portPageSkipped = 1;
+                goto devicePage;
             }
-            Jump_flg = 0;
+            portPageSkipped = 0;
         // Reached only when both serial ports carry at least one flow, for example RS232-network
         // and RS485-LORA. The user then picks which one the wizard configures.
-        Loop2://选择通讯端口
-            string[] da_two;
-            form_switch fs_two;
-            da_two = new string[3] { "上一步", "RS232", "RS485" };
-            fs_two= new form_switch("选择通讯端口", 
+        portPage://选择通讯端口
+            string[] portButtons;
+            form_switch portForm;
+            portButtons = new string[3] { "上一步", "RS232", "RS485" };
+            portForm= new form_switch("选择通讯端口", 
                 "    用户需要指定用于通讯的数据通道，例如，用户设备使用的是RS485接口的串口与电台相连接，则选择RS485作为通讯数据通道。\r\n" +
                 "    若用户同时使用RS232和RS485与平台相连，则用户需要在向导结束后，点击串口选项卡配置另一个串口相关参数！"
-                , da_two);
+                , portButtons);
             // This dialog returns only the pressed button text. An empty string ends the wizard.
-            portstr =  fs_two.ShowDialog();
+            portstr =  portForm.ShowDialog();
             if (portstr == "") return;
              if(portstr == "上一步")
             {
-                goto Loop1;
+                goto flowPage;
             }
             if (portstr == "RS232") btOneNetguide_paras.cfg_ch = 0;
             if (portstr == "RS485") btOneNetguide_paras.cfg_ch = 1;
-        Loop3:
+        uartPage:
             //第二个窗口
-            string[] da_two1;
-            form_switch fs_two1;
-            da_two1 = new string[2] { "上一步", "下一步" };
-            fs_two1 = new form_switch("串口参数",
-                "    下面这些串口参数需要和用户设备保持一致才能保证通讯正常，用户必须查阅自己的设备串口参数后输入！", da_two1);
+            string[] uartButtons;
+            form_switch uartForm;
+            uartButtons = new string[2] { "上一步", "下一步" };
+            uartForm = new form_switch("串口参数",
+                "    下面这些串口参数需要和用户设备保持一致才能保证通讯正常，用户必须查阅自己的设备串口参数后输入！", uartButtons);
             string[] constr_uart = new string[]
             {
                     "波特率\n115200\n2400\n4800\n9600\n14400\n19200\n28800\n38400\n57600\n128000\n230400\n",
@@ -262,15 +261,15 @@ namespace A600_4G_01_debugger
          ctstate = new CtlType[] {
                     CtlType.ctltype_comb,CtlType.ctltype_comb,CtlType.ctltype_comb,CtlType.ctltype_comb,default(CtlType),default(CtlType)
                 };
-            retstr = fs_two1.ShowDialog(constr_uart, ctstate, new string[] { btOneNetguide_paras.baud, btOneNetguide_paras.databits,
+            retstr = uartForm.ShowDialog(constr_uart, ctstate, new string[] { btOneNetguide_paras.baud, btOneNetguide_paras.databits,
                      btOneNetguide_paras.stopbits,  btOneNetguide_paras.paritybits, btOneNetguide_paras.paklen, btOneNetguide_paras.paktim});
              if (retstr[0] == "") return;
             // Back goes to the page shown before this one: the switch page when the port page was
             // skipped, otherwise the port page.
             if (retstr[0] == "上一步")
             {
-                if (Jump_flg == 1) goto Loop1;
-                else goto Loop2;
+                if (portPageSkipped == 1) goto flowPage;
+                else goto portPage;
             }
             btOneNetguide_paras.baud = retstr[1];
             btOneNetguide_paras.databits = retstr[2];
@@ -280,14 +279,14 @@ namespace A600_4G_01_debugger
             btOneNetguide_paras.paktim = retstr[6];
             // The user_name, dev_num and dev_key fields receive productId, deviceName and
             // devicekey. They are later sent as MQTT user name, client ID and password.
-            Loop4:
-            string[] da_one1;
-            form_switch fs_one1;
-            da_one1 = new string[2] { "上一步", "下一步" };
-            fs_one1 = new form_switch("OneNet产品设备信息",
+            devicePage:
+            string[] deviceButtons;
+            form_switch deviceForm;
+            deviceButtons = new string[2] { "上一步", "下一步" };
+            deviceForm = new form_switch("OneNet产品设备信息",
                 "    添加OneNet产品设备信息。\r\n" +
                 "    用户需要将数据通道与指定的OneNet设备进行绑定，从而实现云平台与当前数据通道所对应的串口进行数据交换。\r\n" +
-                "    其中productId，deviceName，devicekey可在设备详情页查阅。", da_one1);
+                "    其中productId，deviceName，devicekey可在设备详情页查阅。", deviceButtons);
             string[] constr_onenet = new string[]
             {
                         "productId\n",
@@ -297,23 +296,23 @@ namespace A600_4G_01_debugger
             // A new CtlType array holds default values only, so every field on this page is plain
             // text.
             ctstate = new CtlType[3];
-            retstr = fs_one1.ShowDialog(constr_onenet, ctstate, new string[] { btOneNetguide_paras.user_name, btOneNetguide_paras.dev_num, btOneNetguide_paras.dev_key });
+            retstr = deviceForm.ShowDialog(constr_onenet, ctstate, new string[] { btOneNetguide_paras.user_name, btOneNetguide_paras.dev_num, btOneNetguide_paras.dev_key });
              if (retstr[0] == "") return;
             if (retstr[0] == "上一步")
             {
                 // cfg_ch 2 means the serial page was skipped, so Back returns to the switch page.
-                if (btOneNetguide_paras.cfg_ch == 2) goto Loop1;
-                else goto Loop3;
+                if (btOneNetguide_paras.cfg_ch == 2) goto flowPage;
+                else goto uartPage;
             }
             btOneNetguide_paras.user_name = retstr[1];
             btOneNetguide_paras.dev_num = retstr[2];
             btOneNetguide_paras.dev_key = retstr[3];
-            string[] da_one2;
-            form_switch fs_one_net;
-            da_one2 = new string[2] { "上一步", "下一步" };
-            fs_one_net = new form_switch("指定OneNet设备订阅和发布",
+            string[] topicButtons;
+            form_switch topicForm;
+            topicButtons = new string[2] { "上一步", "下一步" };
+            topicForm = new form_switch("指定OneNet设备订阅和发布",
                 "    设置数据来源和去向。\r\n" +
-                "    用户需要指定接收哪个订阅的主题发过来的消息，以及将串口收到的数据发送给哪个主题。", da_one2);
+                "    用户需要指定接收哪个订阅的主题发过来的消息，以及将串口收到的数据发送给哪个主题。", topicButtons);
             string[] constr_onenet_sub = new string[]
             {
                         "订阅\n",
@@ -322,11 +321,11 @@ namespace A600_4G_01_debugger
             ctstate = new CtlType[2];
             // retstr[1] is the subscribed topic and retstr[2] the publish topic. Both are quoted
             // as given into AT+MQTTSUB1 and AT+MQTTPUB1.
-            retstr = fs_one_net.ShowDialog(constr_onenet_sub, ctstate, new string[] { btOneNetguide_paras.sub, btOneNetguide_paras.pub });
+            retstr = topicForm.ShowDialog(constr_onenet_sub, ctstate, new string[] { btOneNetguide_paras.sub, btOneNetguide_paras.pub });
              if (retstr[0] == "") return;
             if (retstr[0] == "上一步")
             {
-                goto Loop4;
+                goto devicePage;
             }
             btOneNetguide_paras.sub = retstr[1];
             btOneNetguide_paras.pub = retstr[2];
@@ -961,10 +960,10 @@ namespace A600_4G_01_debugger
         /// </summary>
         private void hexDisp_changed(object sender, EventArgs e)
         {
-            CheckBox rb=sender as CheckBox;
+            CheckBox ck=sender as CheckBox;
             // The pairing uses names: ishexlocaddr maps to txtlocaddr. A new checkbox only works
             // if its text box uses the same suffix and sits directly in panel2.
-            string tname = rb.Name.Replace("ishex", "txt");
+            string tname = ck.Name.Replace("ishex", "txt");
             foreach(Control ctr in panel2.Controls)
             {
                 if(ctr is TextBox)
@@ -972,7 +971,7 @@ namespace A600_4G_01_debugger
                     TextBox txt = ctr as TextBox;
                     if(txt.Name == tname)
                     {
-                        if(rb.Checked)
+                        if(ck.Checked)
                         {
                             txt.Text = strHandle.decStringToHexString(txt.Text);
 
