@@ -44,7 +44,6 @@ namespace A600_4G_01_debugger
         private bootFromUart boot;
         private UartControl uart;
         private DialogForm admstateform;
-        private EventHandler bm;
 
         private System.ComponentModel.IContainer components;
         private ToolStripMenuItem 端口设置ToolStripMenuItem;

@@ -278,7 +278,7 @@ namespace A600_4G_01_debugger
       public bool evt;
       public MainForm owner;
 
-      public void btnSearch_click(object sdr, EventArgs ee)
+      public void btnSearch_click(object sender, EventArgs e)
       {
         //搜索局域网内的设备
         byte[] sendBytes_SearchDevice = Encoding.Default.GetBytes(owner.Device_type + "???<");
@@ -353,7 +353,7 @@ namespace A600_4G_01_debugger
       {
         while (true)
         {
-          IPEndPoint remote = new IPEndPoint(0L, 0);
+          IPEndPoint remote = new IPEndPoint(IPAddress.Any, 0);
           byte[] rcvBytes = udpclit.Receive(ref remote);
           string info = Encoding.Default.GetString(rcvBytes);
           lock (infolist) infolist.Add(info);
@@ -361,7 +361,7 @@ namespace A600_4G_01_debugger
         }
       }
 
-      public void form_Closing(object sdr, FormClosingEventArgs ee)
+      public void form_Closing(object sender, FormClosingEventArgs e)
       {
         if (searchThread != null)
         {

@@ -85,8 +85,7 @@ namespace A600_4G_01_debugger
             try
             {
                 uartTxString("AT+NETLOCIP=?\r\n");
-                string rec1 = uartRxLine(new string[] { "OK\r\n" }, 2000);
-                string ss = rec1;
+                string ss = uartRxLine(new string[] { "OK\r\n" }, 2000);
                 string ip = ss.Substring(ss.IndexOf("ip:") + 3);
                 ip = ip.Substring(0, ip.IndexOf("\r\n"));
                 string MSK = ss.Substring(ss.IndexOf("mask:") + 5);
@@ -104,8 +103,7 @@ namespace A600_4G_01_debugger
             try
             {
                 uartTxString("AT+NETSTATICIP=?\r\n");
-                string rec1 = uartRxLine(new string[] { "OK\r\n" }, 2000);
-                string ss = rec1;
+                string ss = uartRxLine(new string[] { "OK\r\n" }, 2000);
                 ss = ss.Substring(ss.IndexOf("NETSTATICIP:") + 12);
                 ss = ss.Substring(0, ss.IndexOf("\r\n"));
                 string[] ipstr = new string[4];
@@ -124,8 +122,7 @@ namespace A600_4G_01_debugger
             try
             {
                 uartTxString("AT+NETSTATICMSK=?\r\n");
-                string rec1 = uartRxLine(new string[] { "OK\r\n" }, 2000);
-                string ss = rec1;
+                string ss = uartRxLine(new string[] { "OK\r\n" }, 2000);
                 ss = ss.Substring(ss.IndexOf("NETSTATICMSK:") + 13);
                 ss = ss.Substring(0, ss.IndexOf("\r\n"));
                 string[] ipstr = new string[4];
@@ -143,8 +140,7 @@ namespace A600_4G_01_debugger
             try
             {
                 uartTxString("AT+NETSTATICGW=?\r\n");
-                string rec1 = uartRxLine(new string[] { "OK\r\n" }, 2000);
-                string ss = rec1;
+                string ss = uartRxLine(new string[] { "OK\r\n" }, 2000);
                 ss = ss.Substring(ss.IndexOf("NETSTATICGW:") + 12);
                 ss = ss.Substring(0, ss.IndexOf("\r\n"));
                 string[] ipstr = new string[4];
@@ -162,8 +158,7 @@ namespace A600_4G_01_debugger
             try
             {
                 uartTxString("AT+NETSTATICDNS=?\r\n");
-                string rec1 = uartRxLine(new string[] { "OK\r\n" }, 2000);
-                string ss = rec1;
+                string ss = uartRxLine(new string[] { "OK\r\n" }, 2000);
                 ss = ss.Substring(ss.IndexOf("NETSTATICDNS:") + 13);
                 ss = ss.Substring(0, ss.IndexOf("\r\n"));
                 string[] ipstr = new string[4];
@@ -181,8 +176,7 @@ namespace A600_4G_01_debugger
             try
             {
                 uartTxString("AT+MAC=?\r\n");
-                string rec1 = uartRxLine(new string[] { "OK\r\n" }, 2000);
-                string ss = rec1;
+                string ss = uartRxLine(new string[] { "OK\r\n" }, 2000);
                 ss = ss.Substring(ss.IndexOf("MAC:") + 4);
                 ss = ss.Substring(0, ss.IndexOf("\r\n"));
                 string[] ipstr = new string[6];
@@ -442,7 +436,7 @@ namespace A600_4G_01_debugger
         {
             if (MessageBox.Show(show) == System.Windows.Forms.DialogResult.OK)
             {
-                Thread.Sleep((1));
+                Thread.Sleep(1);
             }
         }
         private void LoadAllParasTripItem_Click(object sender, EventArgs e)
@@ -471,7 +465,7 @@ namespace A600_4G_01_debugger
                     stateform.UpdateProgress((float)i / total_cnt * 100.0f, "正在导入" + at_info[i].Introduction + "参数");
                     if (i < g_cmdBoxUT.Count)
                     {
-                        if (g_cmdBoxUT.Parameters[addstr.ToString()].Checked)
+                        if (g_cmdBoxUT.Parameters[addstr].Checked)
                         {
                             string rsp = g_cmdBoxUT.Parameters[addstr].Inq();
                             if ((rsp == "Get timeout!") || (rsp == "MSG unknow！"))
@@ -683,11 +677,11 @@ namespace A600_4G_01_debugger
         private void LoadParasFromFileTripItem_Click(object sender, EventArgs e)
         {
 
-            OpenFileDialog savefd = new OpenFileDialog();
-            savefd.Filter = "at文件(*.at)|*.at|所有文件(*.*)|*.*";
-            if (savefd.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+            OpenFileDialog openfd = new OpenFileDialog();
+            openfd.Filter = "at文件(*.at)|*.at|所有文件(*.*)|*.*";
+            if (openfd.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
-                atfileLoadToboxes(savefd.FileName);
+                atfileLoadToboxes(openfd.FileName);
             }
         }
 
@@ -870,9 +864,8 @@ namespace A600_4G_01_debugger
             th.Start();
         }
 
-        private static object saveIntoCmdFlgWhenLoad(string[] sender)
+        private static object saveIntoCmdFlgWhenLoad(string[] outtext)
         {
-            string[] outtext = sender as string[];
             if (outtext.Length == 1)
             {
                 FileStream fs = new FileStream("intocmdflg.ini", FileMode.OpenOrCreate);
