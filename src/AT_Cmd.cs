@@ -120,7 +120,7 @@ namespace A600_4G_01_debugger
             Disposed += (s, e) => changed_tmr.Dispose();
         }
 
-        private void label1_sizeChanged(object sender, EventArgs e)
+        private void this_sizeChanged(object sender, EventArgs e)
         {
             Point p;
             int ly = 5, next = -1;
@@ -201,7 +201,7 @@ namespace A600_4G_01_debugger
             {
                 this.Height = cmdboxs[next].Location.Y + cmdboxs[next].Height + 2;
             }
-            this.SizeChanged += new System.EventHandler(this.label1_sizeChanged);
+            this.SizeChanged += new System.EventHandler(this.this_sizeChanged);
         }
 
         private void shift_changed_tmr_cb(object sender, EventArgs e)
@@ -209,7 +209,7 @@ namespace A600_4G_01_debugger
             if (shift != t_shift)
             {
                 t_shift = shift;
-                label1_sizeChanged(sender, e);
+                this_sizeChanged(sender, e);
             }
             for (int i = 0; i < At_Cmds.Length; i++)
             {
@@ -222,7 +222,7 @@ namespace A600_4G_01_debugger
                 if (tf_show[i] != f_show[i])
                 {
                     tf_show[i] = f_show[i];
-                    label1_sizeChanged(sender, e);
+                    this_sizeChanged(sender, e);
                 }
             }
             if ((chkSelectAll != null) && chkSelectAll_null)

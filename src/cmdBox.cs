@@ -230,7 +230,7 @@ namespace A600_4G_01_debugger
         {
             // Any row index missing from paratype, or from para for a "sel" row, throws
             // IndexOutOfRangeException in the loop below.
-            int num = paraNames.Length;
+            int rowCount = paraNames.Length;
             int ctlx = 0;
             int ctly = 0;
             int contrlHeightSum = 0;
@@ -247,11 +247,11 @@ namespace A600_4G_01_debugger
             contrlHeightSum = select.Height;
             ctlx = select.Location.X + 15;
             ctly = select.Location.Y + select.Height + 5;
-            Lpara = new Label[num];
-            Tpara = new TextBox[num];
-            Cpara = new ComboBox[num];
-            Ppara = new Panel[num];
-            for (int i = 0; i < num; i++)
+            Lpara = new Label[rowCount];
+            Tpara = new TextBox[rowCount];
+            Cpara = new ComboBox[rowCount];
+            Ppara = new Panel[rowCount];
+            for (int i = 0; i < rowCount; i++)
             {
                 Ppara[i] = new Panel();
                 Ppara[i].Parent = this;

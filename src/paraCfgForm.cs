@@ -151,7 +151,6 @@ namespace A600_4G_01_debugger
             else
             {
                 int fIndex = getCmdClassIndex(node.Text);
-                int tIndex = getCmdInClassIndex(node.Text);
                 nowRootNode = treeParas.Nodes[fIndex];
                 listAddParas.Items.Clear();
                 for (int j = 0; j < cmdBoxs[fIndex].getClassCmdNames().Length; j++)
